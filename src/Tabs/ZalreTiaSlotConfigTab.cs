@@ -1,0 +1,810 @@
+namespace pelnetec.Tabs
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Globalization;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using pelnetec.Data;
+    using pelnetec.Properties;
+    using pelnetec.Utils;
+
+    /// <summary>
+    /// UserControl for SMIF Slot Configuration Tab
+    /// </summary>
+    public class ZalreTiaSlotConfigTab : UserControl
+    {
+        /// <summary>
+        /// Main CyParameters instance
+        /// </summary>
+        private CyParameters m_parameters;
+
+        /// <summary>
+        /// ToolTip Instance
+        /// </summary>
+        private ToolTip m_tooltip = new ToolTip(); 
+        /// <summary>
+        /// Set while ReloadData runs so a nested call, such as one reached from the binding and
+        /// edit handlers it triggers, returns at once instead of rebinding the grid again.
+        /// </summary>
+        private bool m_reloadStarts;
+
+        private IContainer components;
+        private DataGridViewTextBoxColumn m_columnSlaveSlot;
+        private DataGridViewComboBoxColumn m_columnMemoryPartNumber;
+        private DataGridViewCheckBoxColumn m_columnMemoryMapped;
+        private DataGridViewComboBoxColumn m_columnDualQuad;
+        private DataGridViewTextBoxColumn m_columnStartAddress;
+        private DataGridViewTextBoxColumn m_columnSize;
+        private DataGridViewTextBoxColumn m_columnEndAddress;
+        private DataGridViewCheckBoxColumn m_columnWriteEnable;
+        private DataGridViewCheckBoxColumn m_columnEncrypt;
+        private DataGridViewComboBoxColumn m_columnDataSelect;
+        private DataGridViewTextBoxColumn m_columnDescription;
+        private DataGridViewTextBoxColumn m_columnMemoryConfigsPath;
+        private DataGridViewCheckBoxColumn m_columnConfigDataInFlash;
+        private DataGridView m_dgvSlotsConfig;
+
+        /// <summary>
+        /// Gets the current slave slot.
+        /// </summary>
+        /// <value>
+        /// The current slave slot.
+        /// </value>
+        public int CurrentSlaveSlot
+        {
+            // Falls back to slot 0 when the grid has no current row.
+            get
+            {
+                if(m_dgvSlotsConfig.CurrentRow != null)
+                {
+                    return m_dgvSlotsConfig.CurrentRow.Index;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ZalreTiaSlotConfigTab" /> class.
+        /// </summary>
+        /// <param name="parameters">The parameters.</param>
+        /// <param name="dataGridViewCellChanged"></param>
+        public ZalreTiaSlotConfigTab( CyParameters parameters, DataGridViewCellEventHandler dataGridViewCellChanged, EventHandler dataGridViewSelectionChanged)
+        {
+            // Must be set before InitializeComponent, which binds the part number column to
+            // m_parameters.PartNumbersList.
+            m_parameters = parameters;
+
+            InitializeComponent();
+
+            // The grid exists only after InitializeComponent, so outside handlers can be attached
+            // only from here on.
+            m_dgvSlotsConfig.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewCellChanged);
+            m_dgvSlotsConfig.SelectionChanged += new EventHandler(dataGridViewSelectionChanged);
+            // The initial load also fires DataBindingComplete, which locks and colours the cells.
+            ReloadData();
+        }
+
+        /// <summary>
+        /// If necessary, reload data from managed structures.
+        /// Should be called after update data.
+        /// </summary>
+        /// <param name="parameters">if not null, the parameters.</param>
+        public void ReloadData(CyParameters parameters = null)
+        {
+            // Setting DataSource and redrawing raise grid events that may lead back here; the flag
+            // stops that recursion.
+            if (m_reloadStarts)
+            {
+                return;
+            }
+
+            m_reloadStarts = true;
+
+            if (parameters != null)
+            {
+                // The part list is rebound before the slots so every part number held in a slot is
+                // a valid combo box item.
+                m_parameters = parameters;
+                DataGridViewComboBoxColumn cb = (DataGridViewComboBoxColumn)m_dgvSlotsConfig.Columns["PartNumber"];
+                cb.DataSource = m_parameters.PartNumbersList;
+            }
+            
+            //Reload data
+            m_dgvSlotsConfig.DataSource = m_parameters.SlotsConfiguration.Slots;
+
+            // Selecting drawing Readonly cells based on current mode and memory in cell
+            DrawCells();
+            
+            // Update and Refresh force the new read-only colours to paint now rather than on the
+            // next repaint.
+            m_dgvSlotsConfig.Update();
+            m_dgvSlotsConfig.Refresh();
+
+            // Cleared last, so a reload requested during this one is dropped, not queued.
+            m_reloadStarts = false;
+        }
+
+        /// <summary>
+        /// Draws the cells.
+        /// </summary>
+        private void DrawCells()
+        {
+            // The grid always has exactly four slot rows, 0 to 3.
+            for (int row = 0; row < 4; row++)
+            {
+                DataGridViewCell cellPartNumber = m_dgvSlotsConfig.Rows[row].Cells["PartNumber"];
+                DataGridViewCell cellMemoryMapped = m_dgvSlotsConfig.Rows[row].Cells["MemoryMapped"];
+                for (int col = 0; col < m_dgvSlotsConfig.Rows[row].Cells.Count; col++)
+                {
+                    SetReadOnlyCell(m_dgvSlotsConfig.Rows[row].Cells[col], cellPartNumber, cellMemoryMapped);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the cell readonly.
+        /// </summary>
+        /// <param name="cell">The cell.</param>
+        /// <param name="memory">The memory.</param>
+        /// <param name="memoryMapped">The memoryMapped.</param>
+        private void SetReadOnlyCell(DataGridViewCell cell, DataGridViewCell memory, DataGridViewCell memoryMapped)
+        {
+            // "Not used" locks almost every cell of the row; "Auto_detect_SFDP" additionally locks
+            // ConfigDataInFlash.
+            bool isCellEmpty = (memory.Value.ToString() == "Not used");
+            bool isCellAutoDetect = (memory.Value.ToString() == "Auto_detect_SFDP");
+
+            switch (cell.OwningColumn.DataPropertyName)
+            {
+                case "StartAddress":
+                case "Size":
+                    // Start address and size can be edited only when the slot is memory mapped.
+                    cell.ReadOnly = !((bool)memoryMapped.FormattedValue);
+                    break;
+                case "PartNumber":
+                    // The part number always stays editable, so an unused slot can be switched
+                    // back on.
+                    cell.ReadOnly = false;
+                    cell.Style.BackColor = Color.White;
+                    break;
+                case "ConfigDataInFlash":
+                    cell.ReadOnly = isCellEmpty || isCellAutoDetect;
+                    break;
+                case "SlaveSlot":
+                // These columns are read-only at column level, so the row state leaves them
+                // unchanged.
+                case "EndAddress":
+                    break;
+                default:
+                    cell.ReadOnly = isCellEmpty;
+                    break;
+            }
+            // ReadOnly cell - gray, else - white
+            cell.Style.BackColor = cell.ReadOnly ? ColorTranslator.FromHtml("#EAEAEA") : Color.White;
+        }
+
+        /// <summary>
+        /// Redraw cells after data binding event
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            DrawCells();
+        }
+
+        #region Events
+        private void EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            DataGridView currentView = sender as DataGridView;
+            if (currentView == null)
+            {
+                return;
+            }
+
+            // Preparing combobox with correct values for selected cell
+            DataGridViewComboBoxCell cb = currentView.CurrentCell as DataGridViewComboBoxCell;
+            if (cb != null)
+            {
+                if (currentView.Columns[cb.ColumnIndex].Name == "DualQuad")
+                {
+                    // For custom editing control and populate it
+                    ComboBox combo = e.Control as ComboBox;
+                    if (combo != null)
+                    {
+                        // The pairing list holds "None" plus every slot except the one being
+                        // edited, so a slot cannot pair with itself. For row 2 this gives None, 0,
+                        // 1, 3.
+                        BindingSource b = new BindingSource() { "None" };
+                        for (byte i = 0; i < 4; i++)
+                        {
+                            if (i != currentView.CurrentRow.Index)
+                            {
+                                b.Add(i.ToString());
+                            }
+                        }
+
+                        // Select current value in combobox
+                        int index = b.List.IndexOf(combo.Text);
+                        // Preselects the stored pairing in the rebuilt list.
+                        b.Position = index;
+                        combo.DataSource = b;
+                    }
+                }
+
+                // To display a valid value when ReadOnly cell was changed
+                e.CellStyle.BackColor = currentView.DefaultCellStyle.BackColor;
+            }
+
+            // Start and end address edits are checked for hex input on every keystroke.
+            DataGridViewTextBoxCell tb = currentView.CurrentCell as DataGridViewTextBoxCell;
+            if (tb != null)
+            {
+                if ((tb.OwningColumn.Name == "StartAddress") || (tb.OwningColumn.Name == "EndAddress"))
+                {
+                    // If StartAddress or EndAddress set event handler fo validating
+                    e.Control.TextChanged += (CyValidator.HexInputValidate);
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Shows the correct tooltip.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="DataGridViewCellEventArgs"/> instance containing the event data.</param>
+        private void ShowToolTip(object sender, DataGridViewCellEventArgs e)
+        {
+            // The slot number and part number columns, and header clicks, keep the standard cell
+            // tooltips.
+            if (e.RowIndex < 0 || e.ColumnIndex < 2)
+            {
+                m_dgvSlotsConfig.ShowCellToolTips = true;
+                return;
+            }
+
+            DataGridViewCell cellPartNumber = m_dgvSlotsConfig.CurrentRow.Cells["PartNumber"];
+            Rectangle sizeRect = m_dgvSlotsConfig.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+
+            // Disables default tooltip.  Displays notice for ReadOnly cells
+            if (cellPartNumber.Value.ToString() == "Not used")
+            {
+                m_dgvSlotsConfig.ShowCellToolTips = false;
+                m_tooltip.Show(
+                    Resources.SlotNotUsed,
+                    m_dgvSlotsConfig,
+                    sizeRect.X + (int)(m_dgvSlotsConfig.CurrentCell.Size.Width / 2),
+                    sizeRect.Y + (int)(m_dgvSlotsConfig.CurrentCell.Size.Height / 2),
+                    1000);
+            }
+
+            m_dgvSlotsConfig.ShowCellToolTips = true;
+        }
+
+        private void CellEditEnd(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex == -1)
+            {
+                return;
+            }
+
+            // Clears the grid's private reference to the last editing control, so the next edit
+            // builds a fresh control instead of reusing one that carries this cell's list or
+            // TextChanged handler.
+            Type gridViewType = m_dgvSlotsConfig.GetType();
+            FieldInfo latestEditingControlField = gridViewType.GetField("latestEditingControl", BindingFlags.NonPublic | BindingFlags.Instance);
+            latestEditingControlField.SetValue(m_dgvSlotsConfig, null);
+        }
+
+        /// <summary>
+        /// Handles the CurrentCellDirtyStateChanged event of the m_dataGridViewSSMIFConfig control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
+        private void DataGridViewCurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            DataGridView dgv = (DataGridView)sender;
+            // Each edit is committed as soon as the cell turns dirty, so a value picked from a
+            // combo box or checkbox reaches the bound slot at once instead of when the cell is
+            // left.
+            if (dgv.IsCurrentCellDirty)
+            {
+                DataGridViewCell cell = dgv.CurrentCell;
+                uint start = 0, end = 0, size = 0;
+                string err = string.Empty;
+                string oldValue = cell.Value == null ? string.Empty : cell.Value.ToString();
+                string value = cell.EditedFormattedValue == null ? string.Empty : cell.EditedFormattedValue.ToString();
+                DataGridViewRow currentRow = dgv.CurrentRow;
+
+                switch (cell.OwningColumn.DataPropertyName)
+                {
+                    case "DualQuad":
+                        // The pairing is committed first, and PairSlots receives both the old and
+                        // the new partner. When it refuses the pairing, CancelEdit restores the
+                        // previous value.
+                        dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                        if (!m_parameters.PairSlots(currentRow.Index, oldValue, value))
+                        {
+                            dgv.CancelEdit();
+                        }
+
+                        break;
+                    case "PartNumber":
+                        // Turning on an unused slot replaces it with a fresh configuration and
+                        // places its start address right after the previous slot's end. With a
+                        // previous end of 0x18FFFFFF the new start is 0x19000000. Slot 0 starts at
+                        // the base address instead.
+                        if (oldValue == "Not used")
+                        {
+                            Data.CySlotConfiguration tmpSlot = new Data.CySlotConfiguration((byte)cell.RowIndex);
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex] = tmpSlot;
+
+                            if (cell.RowIndex == 0)
+                            {
+                                start = m_parameters.StartAddress;
+                            }
+                            else
+                            {
+                                // The stored text carries a "0x" prefix that must be removed
+                                // before hex parsing.
+                                start = uint.Parse(m_parameters.SlotsConfiguration.Slots[cell.RowIndex - 1].EndAddress.Substring("0x".Length), NumberStyles.HexNumber, CultureInfo.CurrentCulture) + 1;
+                            }
+
+                            end = m_parameters.CalculateEndAddress(start);
+                            size = CyParameters.GetSize(start, end);
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = "0x" + start.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = "0x" + end.ToString("X");
+                            // Addresses and size are always stored as "0x"-prefixed upper-case hex
+                            // text.
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = "0x" + size.ToString("X");
+
+                            // Reload control because changed StartAddress and EndAddress.
+                            ReloadData();
+                        }
+
+                        // Auto detection keeps configuration data out of flash, matching that
+                        // cell's lock.
+                        if (value == "Auto_detect_SFDP")
+                        {
+                            // Set to default on selection "Auto_detect_SFDP" in memory
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].ConfigDataInFlash = false;
+                        }
+
+                        // An unused slot has its flags reset so the locked cells show cleared
+                        // values.
+                        if ((value == "Not used") && (cell.RowIndex >= 0))
+                        {
+                            // Set to default on selection "Not used" in memory
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].MemoryMapped = false;
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].WriteEnable = false;
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Encrypt = false;
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].ConfigDataInFlash = false;
+                        }
+
+                        // The browse entry is committed without checking for a file.
+                        if (value == Properties.Resources.Browse)
+                        {
+                            dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                        }
+                        else
+                        {
+                            string pathToFile = string.Empty;
+                            // Any other part is accepted only when its memory file resolves to an
+                            // existing path; otherwise the user is told and the selection is
+                            // reverted.
+                            if (m_parameters.GetPathToMemory(value, out pathToFile) && File.Exists(pathToFile))
+                            {
+                                dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                            }
+                            else
+                            {
+                                MessageBox.Show(string.Format(Resources.MemoryNotFoundFMT, value));
+                                dgv.CancelEdit();
+                            }
+                        }
+
+                        // Runs after the commit so it reads the new part and flag values.
+                        ShowDataInFlashToolTip(dgv.CurrentRow);
+                        break;
+                    case "Size":
+                    case "StartAddress":
+                        // User edit sizes
+                        if (cell.OwningColumn.DataPropertyName == "StartAddress")
+                        {
+                            CyValidator.IsHexNumeric(value, out start, out err);
+                            CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size, out size, out err);
+                        }
+
+                        if (cell.OwningColumn.DataPropertyName == "Size")
+                        {
+                            CyValidator.IsHexNumeric(value, out size, out err);
+                            CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress, out start, out err);
+                        }
+
+                        // The end address follows from start and size. Start 0x18000000 with size
+                        // 0x1000 gives end 0x18000FFF.
+                        end = start + size - 1;
+                        m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = "0x" + start.ToString("X");
+                        m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = "0x" + end.ToString("X");
+                        m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = "0x" + size.ToString("X");
+
+                        // The reload shows the recalculated end address before the edit is
+                        // committed.
+                        ReloadData();
+                        dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+
+                        break;
+                    case "ConfigDataInFlash":
+                        dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                        ShowDataInFlashToolTip(dgv.CurrentRow);
+                        break;
+                    default:
+                        dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                        break;
+                }
+
+                // Paired slots are synced after every edit, then the grid is reloaded and all
+                // slots are checked again for overlaps and unsupported modes.
+                m_parameters.SyncPairedSlots(dgv.CurrentRow.Index);
+                ReloadData();
+                SlotsValidate();
+            }
+        }
+
+        /// <summary>
+        /// Handles the CellValidating event of the dataGridViewSMIFSlots control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="DataGridViewCellValidatingEventArgs"/> instance containing the event data.</param>
+        private void CellValidate(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            string err = string.Empty;
+            bool success = true;
+            DataGridView dgv = (DataGridView)sender;
+            DataGridViewCellCollection cells = dgv.Rows[e.RowIndex].Cells;
+            DataGridViewCell cell = dgv.CurrentCell;
+            string columnPropertyName = cell.OwningColumn.DataPropertyName;
+
+            switch (columnPropertyName)
+            {
+                case "PartNumber":
+                case "DataSelect":
+                    string pathToFile = string.Empty;
+                    // Whether a memory mode is supported depends on the part, the data lines and
+                    // memory mapping together, so all three are read from the row.
+                    DataGridViewCell slotIdCell = (DataGridViewCell)cells["PartNumber"];
+                    DataGridViewCell slotMemSelCell = (DataGridViewCell)cells["DataSelect"];
+                    DataGridViewCell slotMemoryMappedCell = (DataGridViewCell)cells["MemoryMapped"];
+                    
+                    // for pathToFile we pass current value of "PartNumber" cell
+                    m_parameters.GetPathToMemory(slotIdCell.Value.ToString(), out pathToFile);
+                    success = CyValidator.SupportedMemoryModeValidate((bool)slotMemoryMappedCell.Value, pathToFile, (ZalreTiaDataSelectEnum)slotMemSelCell.Value, out err);
+
+                    if (success)
+                    {
+                        // Clear old mismatch error message
+                        cell.ErrorText = string.Empty;
+                    }
+
+                    // write result to cell - use column for tracked cell
+                    columnPropertyName = "DataSelect";
+                    break;
+                case "StartAddress":
+                case "Size":
+                    success = CyValidator.StartEndAddrValidate(m_parameters, e.RowIndex, cell.OwningColumn.DataPropertyName, e.FormattedValue.ToString(), out err);
+                    if (success)
+                    {
+                        // If succsess then reset error message in other FIELD
+                        cells["StartAddress"].ErrorText = string.Empty;
+                        cells["Size"].ErrorText = string.Empty;
+                    }
+
+                    break;
+                case "MemoryMapped":
+                    // Changing memory mapping can alter the address and mode rules of every slot,
+                    // so all slots are checked again.
+                    SlotsValidate();
+                    break;
+                default:
+                    break;
+            }
+
+            // write result to cell
+            cells[columnPropertyName].ErrorText = err;
+        }
+
+        private void ShowDataInFlashToolTip(DataGridViewRow row)
+        {
+            DataGridViewCell cellPartNumber = row.Cells["PartNumber"];
+            DataGridViewCell cellConfigDataInFlash = row.Cells["ConfigDataInFlash"];
+            Rectangle sizeRect = m_dgvSlotsConfig.GetCellDisplayRectangle(cellConfigDataInFlash.OwningColumn.Index, cellConfigDataInFlash.OwningRow.Index, false);
+
+            // The hint appears for three seconds only for a real part whose configuration data is
+            // not marked as held in flash.
+            if (cellPartNumber.Value.ToString() != "Auto_detect_SFDP" &&
+                cellPartNumber.Value.ToString() != "Not used" &&
+                !(bool)((DataGridViewCheckBoxCell)cellConfigDataInFlash).Value)
+            {
+                m_dgvSlotsConfig.ShowCellToolTips = false;
+                m_tooltip.Show(
+                    Resources.ToolTipDataInFlash,
+                    m_dgvSlotsConfig,
+                    sizeRect.X + (int)(cellConfigDataInFlash.Size.Width / 2),
+                    sizeRect.Y + (int)(cellConfigDataInFlash.Size.Height / 2),
+                    3000);
+            }
+
+            m_dgvSlotsConfig.ShowCellToolTips = true;
+        }
+
+        private void dataGridViewDataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            
+        }
+
+        /// <summary>
+        /// Validated slots Start and End Addresses 
+        /// </summary>
+        public List<string> SlotsValidate()
+        {
+            // Returns every error found across the four slots; an empty list means all slots
+            // passed.
+            List<string> errorList = new List<string>();
+
+            // For performance skip already found errors
+            Dictionary<string, DataGridViewCell> cellList = new Dictionary<string, DataGridViewCell>();
+            cellList["StartAddress"] = null;
+            cellList["EndAddress"] = null;
+            cellList["Size"] = null;
+            cellList["PartNumber"] = null;
+            cellList["DataSelect"] = null;
+            cellList["MemoryMapped"] = null;
+            string err = string.Empty;
+
+            if (m_dgvSlotsConfig == null)
+            {
+                return errorList;
+            }
+
+            for (int row = 0; row < 4; row++)
+            {
+                bool contin = true;
+                string[] dictKeys = new string[cellList.Keys.Count];
+                cellList.Keys.CopyTo(dictKeys, 0);
+
+                foreach (string key in dictKeys)
+                {
+                    cellList[key] = m_dgvSlotsConfig.Rows[row].Cells[key];
+                    if (cellList[key] == null)
+                    {
+                        contin = false;
+                        errorList.Add(string.Format("Cell {0} was not parsed.", key));
+                    }
+
+                    // Old errors are cleared first, so only the problems found in this pass stay
+                    // shown on the cells.
+                    cellList[key].ErrorText = string.Empty;
+                }
+
+                if (contin)
+                {
+                    // Validate mixed modes
+                    if (!CyValidator.StartEndAddrValidate(m_parameters, row, "StartAddress", cellList["StartAddress"].FormattedValue.ToString(), out err))
+                    {
+                        errorList.Add(err);
+                        cellList["StartAddress"].ErrorText = err;
+                    }
+
+                    if (!CyValidator.StartEndAddrValidate(m_parameters, row, "EndAddress", cellList["EndAddress"].FormattedValue.ToString(), out err))
+                    {
+                        errorList.Add(err);
+                        cellList["EndAddress"].ErrorText = err;
+                    }
+
+                    string pathToFile = string.Empty;
+                    m_parameters.GetPathToMemory(cellList["PartNumber"].Value.ToString(), out pathToFile);
+                    // The error for an unsupported memory mode goes on the DataSelect cell, the
+                    // same cell CellValidate uses.
+                    if (!CyValidator.SupportedMemoryModeValidate((bool)cellList["MemoryMapped"].Value, pathToFile, (ZalreTiaDataSelectEnum)cellList["DataSelect"].Value, out err))
+                    {
+                        errorList.Add(err);
+                        cellList["DataSelect"].ErrorText = err;
+                    }
+                }
+            }
+
+            return errorList;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Creates the grid and its columns.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new Container();
+            m_dgvSlotsConfig = new DataGridView();
+            ((ISupportInitialize)m_dgvSlotsConfig).BeginInit();
+            SuspendLayout();
+
+            // Grid
+            m_dgvSlotsConfig.AllowUserToAddRows = false;
+            m_dgvSlotsConfig.AllowUserToDeleteRows = false;
+            m_dgvSlotsConfig.AllowUserToResizeRows = false;
+            m_dgvSlotsConfig.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            m_dgvSlotsConfig.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
+            m_dgvSlotsConfig.BackgroundColor = SystemColors.Control;
+            m_dgvSlotsConfig.BorderStyle = BorderStyle.None;
+            m_dgvSlotsConfig.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            m_dgvSlotsConfig.Dock = DockStyle.Fill;
+            m_dgvSlotsConfig.EditMode = DataGridViewEditMode.EditOnEnter;
+            m_dgvSlotsConfig.Location = new Point(0, 0);
+            m_dgvSlotsConfig.Margin = new Padding(4);
+            m_dgvSlotsConfig.MultiSelect = false;
+            m_dgvSlotsConfig.Name = "m_dGVSSMIFConfig";
+            m_dgvSlotsConfig.RowHeadersVisible = false;
+            m_dgvSlotsConfig.ScrollBars = ScrollBars.Horizontal;
+            m_dgvSlotsConfig.SelectionMode = DataGridViewSelectionMode.CellSelect;
+            m_dgvSlotsConfig.Size = new Size(1025, 168);
+            m_dgvSlotsConfig.TabIndex = 5;
+            m_dgvSlotsConfig.CellValidating += new DataGridViewCellValidatingEventHandler(CellValidate);
+            m_dgvSlotsConfig.CurrentCellDirtyStateChanged += new EventHandler(DataGridViewCurrentCellDirtyStateChanged);
+            m_dgvSlotsConfig.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(EditingControlShowing);
+            m_dgvSlotsConfig.CellClick += new DataGridViewCellEventHandler(ShowToolTip);
+            m_dgvSlotsConfig.CellEndEdit += new DataGridViewCellEventHandler(CellEditEnd);
+            m_dgvSlotsConfig.DataError += new DataGridViewDataErrorEventHandler(dataGridViewDataError);
+
+            // Control
+            AutoScaleDimensions = new SizeF(8F, 16F);
+            AutoScaleMode = AutoScaleMode.Font;
+            AutoScroll = true;
+            Controls.Add(m_dgvSlotsConfig);
+            Margin = new Padding(4);
+            Name = "ZalreTiaSlotConfigTab";
+            Size = new Size(1025, 168);
+            ((ISupportInitialize)m_dgvSlotsConfig).EndInit();
+            ResumeLayout(false);
+
+            // Slave slot column
+            m_columnSlaveSlot = new DataGridViewTextBoxColumn();
+            m_columnSlaveSlot.HeaderText = CyConst.COLUMN_DISPLAY_NAME["SlaveSlot"];
+            m_columnSlaveSlot.DataPropertyName = "SlaveSlot";
+            m_columnSlaveSlot.Name = "SlaveSlot";
+            m_columnSlaveSlot.ReadOnly = true;
+            m_columnSlaveSlot.ToolTipText = Resources.ToolTipTextSlaveSlot;
+            m_columnSlaveSlot.DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#EAEAEA");
+
+            // Memory part number column
+            m_columnMemoryPartNumber = new DataGridViewComboBoxColumn();
+            m_columnMemoryPartNumber.HeaderText = CyConst.COLUMN_DISPLAY_NAME["PartNumber"];
+            m_columnMemoryPartNumber.DataPropertyName = "PartNumber";
+            m_columnMemoryPartNumber.Name = "PartNumber";
+            m_columnMemoryPartNumber.DataSource = m_parameters.PartNumbersList;
+            m_columnMemoryPartNumber.ToolTipText = Resources.ToolTipTextDevicePartNumber;
+            m_columnMemoryPartNumber.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
+            m_columnMemoryPartNumber.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+
+            // Memory mapped column
+            m_columnMemoryMapped = new DataGridViewCheckBoxColumn();
+            m_columnMemoryMapped.HeaderText = CyConst.COLUMN_DISPLAY_NAME["MemoryMapped"];
+            m_columnMemoryMapped.DataPropertyName = "MemoryMapped";
+            m_columnMemoryMapped.Name = "MemoryMapped";
+            m_columnMemoryMapped.ToolTipText = Resources.ToolTipTextMemoryMapped;
+
+            // Dual quad column
+            m_columnDualQuad = new DataGridViewComboBoxColumn();
+            m_columnDualQuad.HeaderText = CyConst.COLUMN_DISPLAY_NAME["DualQuad"];
+            m_columnDualQuad.DataPropertyName = "DualQuad";
+            m_columnDualQuad.Name = "DualQuad";
+            m_columnDualQuad.ToolTipText = Resources.ToolTipTextDualQuad;
+            m_columnDualQuad.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+            m_columnDualQuad.DataSource = new BindingSource() { "None", "0", "1", "2", "3" };
+
+            // Start address column
+            m_columnStartAddress = new DataGridViewTextBoxColumn();
+            m_columnStartAddress.HeaderText = CyConst.COLUMN_DISPLAY_NAME["StartAddress"];
+            m_columnStartAddress.DataPropertyName = "StartAddress";
+            m_columnStartAddress.Name = "StartAddress";
+            m_columnStartAddress.ToolTipText = Resources.ToolTipTextStartAddress;
+
+            // Size column
+            m_columnSize = new DataGridViewTextBoxColumn();
+            m_columnSize.HeaderText = CyConst.COLUMN_DISPLAY_NAME["Size"];
+            m_columnSize.DataPropertyName = "Size";
+            m_columnSize.Name = "Size";
+            m_columnSize.ToolTipText = Resources.ToolTipTextSize;
+
+            // End address column
+            m_columnEndAddress = new DataGridViewTextBoxColumn();
+            m_columnEndAddress.HeaderText = CyConst.COLUMN_DISPLAY_NAME["EndAddress"];
+            m_columnEndAddress.DataPropertyName = "EndAddress";
+            m_columnEndAddress.Name = "EndAddress";
+            m_columnEndAddress.ReadOnly = true;
+            m_columnEndAddress.ToolTipText = Resources.ToolTipTextEndAddress;
+
+            // Write enable column
+            m_columnWriteEnable = new DataGridViewCheckBoxColumn();
+            m_columnWriteEnable.HeaderText = CyConst.COLUMN_DISPLAY_NAME["WriteEnable"];
+            m_columnWriteEnable.DataPropertyName = "WriteEnable";
+            m_columnWriteEnable.Name = "WriteEnable";
+            m_columnWriteEnable.ToolTipText = Resources.ToolTipTextWriteEnable;
+
+            // Encrypt column
+            m_columnEncrypt = new DataGridViewCheckBoxColumn();
+            m_columnEncrypt.HeaderText = CyConst.COLUMN_DISPLAY_NAME["Encrypt"];
+            m_columnEncrypt.DataPropertyName = "Encrypt";
+            m_columnEncrypt.Name = "Encrypt";
+            m_columnEncrypt.ToolTipText = Resources.ToolTipTextEncrypt;
+
+            // Data select column
+            m_columnDataSelect = new DataGridViewComboBoxColumn();
+            m_columnDataSelect.HeaderText = CyConst.COLUMN_DISPLAY_NAME["DataSelect"];
+            m_columnDataSelect.DataPropertyName = "DataSelect";
+            m_columnDataSelect.Name = "DataSelect";
+            m_columnDataSelect.ToolTipText = Resources.ToolTipTextDataSelect;
+            m_columnDataSelect.DataSource = CyEnumUtility.GetDataSourceFromEnumValues(Enum.GetValues(typeof(ZalreTiaDataSelectEnum)));
+            m_columnDataSelect.DisplayMember = "Description";
+            m_columnDataSelect.ValueMember = "Value";
+            m_columnDataSelect.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
+            m_columnDataSelect.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+
+            // Description column
+            m_columnDescription = new DataGridViewTextBoxColumn();
+            m_columnDescription.HeaderText = CyConst.COLUMN_DISPLAY_NAME["Description"];
+            m_columnDescription.DataPropertyName = "Description";
+            m_columnDescription.Name = "Description";
+            m_columnDescription.Visible = false;
+
+            // Memory configs path column
+            m_columnMemoryConfigsPath = new DataGridViewTextBoxColumn();
+            m_columnMemoryConfigsPath.DataPropertyName = "MemoryConfigsPath";
+            m_columnMemoryConfigsPath.Name = "MemoryConfigsPath";
+            m_columnMemoryConfigsPath.Visible = false;
+
+            // Config data in flash column
+            m_columnConfigDataInFlash = new DataGridViewCheckBoxColumn();
+            m_columnConfigDataInFlash.HeaderText = CyConst.COLUMN_DISPLAY_NAME["ConfigDataInFlash"];
+            m_columnConfigDataInFlash.DataPropertyName = "ConfigDataInFlash";
+            m_columnConfigDataInFlash.Name = "ConfigDataInFlash";
+            m_columnConfigDataInFlash.ToolTipText = Resources.ToolTipTextConfigDataInFlash;
+
+            m_dgvSlotsConfig.Columns.Add(m_columnSlaveSlot);
+            m_dgvSlotsConfig.Columns.Add(m_columnMemoryPartNumber);
+            m_dgvSlotsConfig.Columns.Add(m_columnDataSelect);
+            m_dgvSlotsConfig.Columns.Add(m_columnDualQuad);
+            m_dgvSlotsConfig.Columns.Add(m_columnMemoryMapped);
+            m_dgvSlotsConfig.Columns.Add(m_columnStartAddress);
+            m_dgvSlotsConfig.Columns.Add(m_columnEndAddress);
+            m_dgvSlotsConfig.Columns.Add(m_columnWriteEnable);
+            m_dgvSlotsConfig.Columns.Add(m_columnEncrypt);
+            m_dgvSlotsConfig.Columns.Add(m_columnDescription);
+            m_dgvSlotsConfig.Columns.Add(m_columnMemoryConfigsPath);
+            m_dgvSlotsConfig.Columns.Add(m_columnConfigDataInFlash);
+            m_dgvSlotsConfig.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(DataBindingComplete);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+namespace pelnetec.Utils
+{
+    /// <summary>
+    /// Property grid editor for folder paths, built on CyFolderSelectDialog.
+    /// </summary>
+    public class CyFolderSelectionEditor : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+
+        public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
+        {
+            // Create folder selection dialog
+            CyFolderSelectDialog filePcg = new CyFolderSelectDialog();
+
+            if (value != null)
+            {
+                // Set initial directory to user folder
+                filePcg.InitialDirectory = CyPathUtil.USER_FOLDER;
+            }
+
+            // Show folder selection dialog
+            if (filePcg.Show())
+            {
+                return filePcg.FileName;
+            }
+
+            // On cancel the original value is returned, so the grid records no change.
+            return value;
+        }
+    }
+}
