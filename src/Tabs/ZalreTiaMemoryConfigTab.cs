@@ -784,20 +784,21 @@ namespace pelnetec.Tabs
         /// <summary>
         /// Saves MemoryConfiguration as it currently stands. Text box values reach it only through
         /// SetMemoryConfiguration. An empty location does nothing. The default memory file is
-        /// refused, and nothing is written while any validation message exists.
+        /// refused, and nothing is written while any validation message exists. Returns true when
+        /// the file was written.
         /// </summary>
-        public void SaveMemoryConfiguration()
+        public bool SaveMemoryConfiguration()
         {
             var path = GetLocation();
             if (string.IsNullOrEmpty(path))
             {
-                return;
+                return false;
             }
 
             if (path == CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH)
             {
                 MessageBox.Show(Resources.DefaultMemoryReplace, Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
             else
             {
@@ -805,13 +806,14 @@ namespace pelnetec.Tabs
                 if (!string.IsNullOrEmpty(report))
                 {
                     MessageBox.Show(report, Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
+                    return false;
                 }
             }
 
             CySerializer.SerializeToFile(MemoryConfiguration, path);
             // After a successful save the file belongs to the user, so the tab becomes editable.
             SetEnabled(true);
+            return true;
         }
 
         /// <summary>

@@ -84,12 +84,15 @@ namespace pelnetec.Tabs
 
             InitializeComponent();
 
+            // The initial load also fires DataBindingComplete, which locks and colours the cells.
+            // It runs before the outside handlers are attached: a grid may set its current cell as
+            // soon as it is bound, before the owner holds this tab.
+            ReloadData();
+
             // The grid exists only after InitializeComponent, so outside handlers can be attached
             // only from here on.
             m_dgvSlotsConfig.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewCellChanged);
             m_dgvSlotsConfig.SelectionChanged += new EventHandler(dataGridViewSelectionChanged);
-            // The initial load also fires DataBindingComplete, which locks and colours the cells.
-            ReloadData();
         }
 
         /// <summary>
