@@ -1,0 +1,60 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using pelnetec.Data;
+using pelnetec.Tabs;
+using pelnetec.Utils;
+using Xunit;
+
+namespace pelnetec.Tests
+{
+    public class CyMemoryFormTests
+    {
+        /// <summary>
+        /// Fills the part number of a new memory, gives it a location and presses Save.
+        /// </summary>
+        static DialogResult SaveNew(string partNumber, string path, out string[] shown)
+        {
+            using (var form = new CyCreateMemoryForm(string.Empty))
+            {
+                form.Show();
+                var tab = form.Controls.OfType<ZalreTiaMemoryConfigTab>().Single();
+                tab.Controls.Find("m_tbUserPartNumber", true).Single().Text = partNumber;
+                tab.Controls.Find("m_tbSizeOfMemory", true).Single().Text = "0x1000000";
+                tab.SetLocation(path);
+                shown = CyTestUtil.Answering(() => CyTestUtil.Field<Button>(form, "m_buttonSave").PerformClick()).ToArray();
+                return form.DialogResult;
+            }
+        }
+
+        [Fact]
+        public void SaveWritesANewMemoryThatReadsBack()
+        {
+            var path = Path.Combine(CyTestUtil.NewFolder(), "mine.cymem");
+            string[] shown;
+
+            Assert.Equal(DialogResult.OK, SaveNew("MY_MEMORY", path, out shown));
+
+            int status;
+            string message;
+            var memory = CySerializer.DeserializeFromFile<CyMemoryConfiguration>(path,
+                CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_MEMORY_FILE), out status, out message);
+            Assert.Equal(CyConst.SUCCESS, status);
+            Assert.Equal("MY_MEMORY", memory.PartNumber);
+            Assert.Equal("0x1000000", memory.SizeOfMemory);
+            Assert.Equal(CyConst.COMMANDS.Keys, memory.Commands.Select(c => c.CommandName));
+        }
+
+        [Fact]
+        public void SaveRefusesAnEmptyPartNumber()
+        {
+            var path = Path.Combine(CyTestUtil.NewFolder(), "empty.cymem");
+            string[] shown;
+
+            Assert.NotEqual(DialogResult.OK, SaveNew(string.Empty, path, out shown));
+
+            Assert.StartsWith("1. ", Assert.Single(shown));
+            Assert.False(File.Exists(path));
+        }
+    }
+}
