@@ -678,6 +678,12 @@ namespace pelnetec.Tabs
                 return;
             }
 
+            // Mono does not select the cell's value in a bound list; .NET already has.
+            if (e.Control is ComboBox)
+            {
+                e.Control.Text = Convert.ToString((sender as DataGridView).CurrentCell.FormattedValue);
+            }
+
             // Only text cells get input filters; combo cells leave here.
             var cell = (sender as DataGridView).CurrentCell as DataGridViewTextBoxCell;
             if (cell == null)

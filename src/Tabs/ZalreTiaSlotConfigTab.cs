@@ -33,6 +33,12 @@ namespace pelnetec.Tabs
         /// </summary>
         private bool m_reloadStarts;
 
+        /// <summary>
+        /// Mono's grid never raises CurrentCellDirtyStateChanged and never sets IsCurrentCellDirty;
+        /// there the editing control's own change event stands for it.
+        /// </summary>
+        private static readonly bool m_isMono = Type.GetType("Mono.Runtime") != null;
+
         private IContainer components;
         private DataGridViewTextBoxColumn m_columnSlaveSlot;
         private DataGridViewComboBoxColumn m_columnMemoryPartNumber;
@@ -217,6 +223,15 @@ namespace pelnetec.Tabs
             DataGridViewComboBoxCell cb = currentView.CurrentCell as DataGridViewComboBoxCell;
             if (cb != null)
             {
+                // Mono does not select the cell's value in a bound list; .NET already has.
+                e.Control.Text = Convert.ToString(cb.FormattedValue);
+                if (m_isMono)
+                {
+                    // The grid reuses its editing controls, so the handler is attached once.
+                    ((ComboBox)e.Control).SelectionChangeCommitted -= EditingControlChanged;
+                    ((ComboBox)e.Control).SelectionChangeCommitted += EditingControlChanged;
+                }
+
                 if (currentView.Columns[cb.ColumnIndex].Name == "DualQuad")
                 {
                     // For custom editing control and populate it
@@ -256,6 +271,31 @@ namespace pelnetec.Tabs
                     // If StartAddress or EndAddress set event handler fo validating
                     e.Control.TextChanged += (CyValidator.HexInputValidate);
                 }
+
+                if (m_isMono)
+                {
+                    e.Control.TextChanged -= EditingControlChanged;
+                    e.Control.TextChanged += EditingControlChanged;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Under Mono, a change in an editing control or a click on a check box runs what .NET runs
+        /// when the current cell turns dirty. A combo box cell then leaves edit mode, since Mono
+        /// would commit the text of its list once more when the cell is left.
+        /// </summary>
+        private void EditingControlChanged(object sender, EventArgs e)
+        {
+            if (e is DataGridViewCellEventArgs && !(m_dgvSlotsConfig.CurrentCell is DataGridViewCheckBoxCell))
+            {
+                return;
+            }
+
+            DataGridViewCurrentCellDirtyStateChanged(m_dgvSlotsConfig, e);
+            if (sender is ComboBox)
+            {
+                m_dgvSlotsConfig.CancelEdit();
             }
         }
 
@@ -302,10 +342,10 @@ namespace pelnetec.Tabs
 
             // Clears the grid's private reference to the last editing control, so the next edit
             // builds a fresh control instead of reusing one that carries this cell's list or
-            // TextChanged handler.
+            // TextChanged handler. A grid without that field (Mono's) is left as it is.
             Type gridViewType = m_dgvSlotsConfig.GetType();
             FieldInfo latestEditingControlField = gridViewType.GetField("latestEditingControl", BindingFlags.NonPublic | BindingFlags.Instance);
-            latestEditingControlField.SetValue(m_dgvSlotsConfig, null);
+            latestEditingControlField?.SetValue(m_dgvSlotsConfig, null);
         }
 
         /// <summary>
@@ -319,7 +359,7 @@ namespace pelnetec.Tabs
             // Each edit is committed as soon as the cell turns dirty, so a value picked from a
             // combo box or checkbox reaches the bound slot at once instead of when the cell is
             // left.
-            if (dgv.IsCurrentCellDirty)
+            if (dgv.IsCurrentCellDirty || m_isMono)
             {
                 DataGridViewCell cell = dgv.CurrentCell;
                 uint start = 0, end = 0, size = 0;
@@ -680,6 +720,10 @@ namespace pelnetec.Tabs
             m_dgvSlotsConfig.CellClick += new DataGridViewCellEventHandler(ShowToolTip);
             m_dgvSlotsConfig.CellEndEdit += new DataGridViewCellEventHandler(CellEditEnd);
             m_dgvSlotsConfig.DataError += new DataGridViewDataErrorEventHandler(dataGridViewDataError);
+            if (m_isMono)
+            {
+                m_dgvSlotsConfig.CellContentClick += new DataGridViewCellEventHandler(EditingControlChanged);
+            }
 
             // Control
             AutoScaleDimensions = new SizeF(8F, 16F);
@@ -801,6 +845,7 @@ namespace pelnetec.Tabs
             m_dgvSlotsConfig.Columns.Add(m_columnDualQuad);
             m_dgvSlotsConfig.Columns.Add(m_columnMemoryMapped);
             m_dgvSlotsConfig.Columns.Add(m_columnStartAddress);
+            m_dgvSlotsConfig.Columns.Add(m_columnSize);
             m_dgvSlotsConfig.Columns.Add(m_columnEndAddress);
             m_dgvSlotsConfig.Columns.Add(m_columnWriteEnable);
             m_dgvSlotsConfig.Columns.Add(m_columnEncrypt);

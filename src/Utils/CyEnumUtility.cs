@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace pelnetec.Utils
 {
@@ -8,15 +9,15 @@ namespace pelnetec.Utils
     {
 
         /// <summary>
-        /// Builds a binding list of anonymous {Key, Value} items. Key holds the member's
-        /// Description text and Value the enum value itself.
+        /// Builds a binding list of anonymous {Description, Value} items. Description holds the
+        /// member's Description text, the DisplayMember of the grids, and Value the enum value itself.
         /// </summary>
         public static object GetDataSourceFromEnumValues(Array values)
         {
             var typeDescriptionList = new List<object>();
             foreach (object val in values)
             {
-                var option = new { Key = GetEnumDescription(val), Value = val };
+                var option = new { Description = GetEnumDescription(val), Value = val };
 
                 typeDescriptionList.Add(option);
             }
@@ -33,6 +34,38 @@ namespace pelnetec.Utils
             System.Reflection.FieldInfo fieldInfo = type.GetField(value.ToString());
             Attribute attribute = Attribute.GetCustomAttribute(fieldInfo, typeof(DescriptionAttribute));
             return ((DescriptionAttribute)attribute).Description;
+        }
+
+        /// <summary>
+        /// Writes an enum member as its Description text, the text the grids' lists show, and reads
+        /// it back from that text; any other text is read as the member's name.
+        /// </summary>
+        public class CyDescriptionConverter : EnumConverter
+        {
+            public CyDescriptionConverter(Type type) : base(type)
+            {
+            }
+
+            public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+            {
+                foreach (object val in Enum.GetValues(EnumType))
+                {
+                    if (Equals(GetEnumDescription(val), value))
+                    {
+                        return val;
+                    }
+                }
+                return base.ConvertFrom(context, culture, value);
+            }
+
+            public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+            {
+                if (destinationType == typeof(string) && value != null && Enum.IsDefined(EnumType, value))
+                {
+                    return GetEnumDescription(value);
+                }
+                return base.ConvertTo(context, culture, value, destinationType);
+            }
         }
 
     }

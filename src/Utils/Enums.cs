@@ -6,6 +6,7 @@ namespace pelnetec.Utils
     /// The numeric values follow declaration order, 0 to 10; set values are pinned so Dual starts
     /// at 4, and the others run on from there.
     /// </summary>
+    [TypeConverter(typeof(CyEnumUtility.CyDescriptionConverter))]
     public enum ZalreTiaDataSelectEnum 
     {
         /// <summary>
@@ -52,6 +53,7 @@ namespace pelnetec.Utils
     /// <summary>
     /// Transfer widths in order single, dual, quad, octal, numbered 0 to 3.
     /// </summary>
+    [TypeConverter(typeof(CyEnumUtility.CyDescriptionConverter))]
     public enum ZalreTiaTxfrWidthEnum
     {
         [Description("Single")]

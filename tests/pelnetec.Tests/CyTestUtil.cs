@@ -37,10 +37,11 @@ namespace pelnetec.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers what it opens: each message box is closed and its
-        /// text returned; any other new form is handed to answer, which must close it.
+        /// Runs the action while a timer answers what it opens: each message box gets the reply
+        /// (closing it answers Cancel) and its text is returned; any other new form is handed to
+        /// answer, which must close it.
         /// </summary>
-        public static List<string> Answering(Action action, Action<Form> answer = null)
+        public static List<string> Answering(Action action, Action<Form> answer = null, DialogResult reply = DialogResult.Cancel)
         {
             var texts = new List<string>();
             var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -54,7 +55,15 @@ namespace pelnetec.Tests
                         if (form.GetType().Name == "MessageBoxForm")
                         {
                             texts.Add(Field<string>(form, "msgbox_text"));
-                            form.Close();
+                            var button = Field<Button[]>(form, "buttons").FirstOrDefault(b => b != null && b.Text.Replace("&", "") == reply.ToString());
+                            if (button != null)
+                            {
+                                button.PerformClick();
+                            }
+                            else
+                            {
+                                form.Close();
+                            }
                         }
                         else if (answer != null)
                         {
