@@ -262,6 +262,7 @@ namespace pelnetec
                     // After OK the part number list is reloaded so a new or renamed memory can be
                     // picked in the slots.
                     m_parameters.ReloadMemoryList();
+                    m_zalreTiaConfigTab.ReloadData(m_parameters);
                     m_zalreTiaMemoryConfigTab.MemoryValidate();
                 }
 

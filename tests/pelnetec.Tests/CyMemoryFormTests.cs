@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -28,12 +29,26 @@ namespace pelnetec.Tests
         }
 
         [Fact]
-        public void SaveWritesANewMemoryThatReadsBack()
+        public void CreateSavesANewMemoryThatJoinsThePartList()
         {
-            var path = Path.Combine(CyTestUtil.NewFolder(), "mine.cymem");
-            string[] shown;
+            var folder = CyTestUtil.NewFolder();
+            var path = Path.Combine(folder, "mine.cymem");
+            using (var form = new CyMainForm(string.Empty))
+            {
+                form.Show();
+                CyTestUtil.Parameters(form).AppConfiguration.MemoryFolder = folder;
+                CyTestUtil.Answering(() => CyTestUtil.Click(form, "Create *.cymem File..."), dialog =>
+                {
+                    var tab = dialog.Controls.OfType<ZalreTiaMemoryConfigTab>().Single();
+                    tab.Controls.Find("m_tbUserPartNumber", true).Single().Text = "MY_MEMORY";
+                    tab.Controls.Find("m_tbSizeOfMemory", true).Single().Text = "0x1000000";
+                    tab.SetLocation(path);
+                    CyTestUtil.Field<Button>(dialog, "m_buttonSave").PerformClick();
+                });
 
-            Assert.Equal(DialogResult.OK, SaveNew("MY_MEMORY", path, out shown));
+                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab"), "m_dgvSlotsConfig");
+                Assert.Contains("mine", (List<string>)((DataGridViewComboBoxColumn)grid.Columns["PartNumber"]).DataSource);
+            }
 
             int status;
             string message;
