@@ -22,29 +22,23 @@ namespace pelnetec
         /// </summary>
         public CyCreateMemoryForm(string memoryPath)
         {
-            CyMemoryConfiguration memory;
             if (string.IsNullOrEmpty(memoryPath))
             {
-                memory = new CyMemoryConfiguration(true);
+                // The tab takes the default memory path for a new memory: it shows no location
+                // for it, so the first save asks for one.
+                m_memoryConfigTab = new ZalreTiaMemoryConfigTab(new CyMemoryConfiguration(true), CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH, true);
+                m_memoryConfigTab.SetEnabled(true);
                 Text = Resources.CreateMemoryFormText;
             }
             else
             {
                 int status;
                 string message;
-                memory = CySerializer.DeserializeFromFile<CyMemoryConfiguration>(memoryPath,
+                CyMemoryConfiguration memory = CySerializer.DeserializeFromFile<CyMemoryConfiguration>(memoryPath,
                     CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_MEMORY_FILE), out status, out message);
                 CyDialogs.ShowStatus(status, message);
+                m_memoryConfigTab = new ZalreTiaMemoryConfigTab(memory ?? new CyMemoryConfiguration(true), memoryPath, true);
                 Text = Resources.EditMemoryFormText;
-            }
-
-            // The tab takes the default memory path for a new memory: it shows no location for
-            // it, so the first save asks for one.
-            m_memoryConfigTab = new ZalreTiaMemoryConfigTab(memory ?? new CyMemoryConfiguration(true),
-                string.IsNullOrEmpty(memoryPath) ? CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH : memoryPath, true);
-            if (string.IsNullOrEmpty(memoryPath))
-            {
-                m_memoryConfigTab.SetEnabled(true);
             }
 
             InitializeComponent();
