@@ -170,6 +170,11 @@ namespace pelnetec
                     if (!partNumberCell.Items.Contains(memoryConfig))
                     {
                         (curColumn as DataGridViewComboBoxColumn).DataSource = m_parameters.PartNumbersList;
+                        // Mono sets only the column's template; the cells that exist get the list here.
+                        foreach (DataGridViewRow row in dataGridView.Rows)
+                        {
+                            ((DataGridViewComboBoxCell)row.Cells[e.ColumnIndex]).DataSource = (curColumn as DataGridViewComboBoxColumn).DataSource;
+                        }
                     }
                     partNumberCell.Value = memoryConfig;
                     dataGridView.RefreshEdit();
@@ -262,6 +267,11 @@ namespace pelnetec
                     // After OK the part number list is reloaded so a new or renamed memory can be
                     // picked in the slots.
                     m_parameters.ReloadMemoryList();
+                    // A memory taken with Browse... lies in no memory folder; it stays listed while a slot holds it.
+                    foreach (var slot in m_parameters.SlotsConfiguration.Slots)
+                    {
+                        m_parameters.AddCustomPartNumbers(new Dictionary<string, string> { { slot.PartNumber, slot.MemoryConfigsPath } });
+                    }
                     m_zalreTiaConfigTab.ReloadData(m_parameters);
                     m_zalreTiaMemoryConfigTab.MemoryValidate();
                 }

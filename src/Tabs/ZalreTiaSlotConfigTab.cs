@@ -124,6 +124,11 @@ namespace pelnetec.Tabs
                 m_parameters = parameters;
                 DataGridViewComboBoxColumn cb = (DataGridViewComboBoxColumn)m_dgvSlotsConfig.Columns["PartNumber"];
                 cb.DataSource = m_parameters.PartNumbersList;
+                // Mono sets only the column's template; the cells that exist get the list here.
+                foreach (DataGridViewRow row in m_dgvSlotsConfig.Rows)
+                {
+                    ((DataGridViewComboBoxCell)row.Cells[cb.Index]).DataSource = cb.DataSource;
+                }
             }
             
             //Reload data

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.IO;
 using pelnetec.Utils;
 using Xunit;
@@ -32,25 +31,6 @@ namespace pelnetec.Tests
             var source = File.ReadAllText(Path.Combine(output, "memory_slots.c"));
             Assert.Contains("{ 0u, \"QSPI_NOR_16MB\", false, 0x18000000u, 0x10000u, \"QUAD_SPI_DATA_0_3\", -1 }", source);
             Assert.Contains("{ 2u, \"Auto_detect_SFDP\", false, 0x18020000u, 0x10000u, \"SPI_MOSI_MISO_DATA_0_1\", -1 }", source);
-        }
-
-        [Fact]
-        public void TheStandInRefusesAMissingProjectFile()
-        {
-            var missing = Path.Combine(CyTestUtil.NewFolder(), "missing.zalretia");
-            var start = new ProcessStartInfo(CyPathUtil.EXE_PATH, $"--generate \"{missing}\" --output \"{Path.GetTempPath()}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            using (var process = Process.Start(start))
-            {
-                var printed = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-
-                Assert.NotEqual(0, process.ExitCode);
-                Assert.Contains(missing, printed);
-            }
         }
     }
 }

@@ -47,7 +47,7 @@ namespace pelnetec.Tests
                 });
 
                 var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab"), "m_dgvSlotsConfig");
-                Assert.Contains("mine", (List<string>)((DataGridViewComboBoxColumn)grid.Columns["PartNumber"]).DataSource);
+                Assert.Contains("mine", (IEnumerable<string>)((DataGridViewComboBoxCell)grid.Rows[2].Cells["PartNumber"]).DataSource);
             }
 
             int status;
