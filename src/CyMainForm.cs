@@ -59,8 +59,11 @@ namespace pelnetec
                 SetFormTitle(cyMemPath);
             }
 
+            // Binding selects the first device, so the project's own device is taken before.
+            string devicePath = m_parameters.SlotsConfiguration.DevicePath;
             // build list of device on device path and set it on combobox
             m_cbDevicePartNumber.DataSource = m_parameters.DeviceList;
+            SelectDevice(devicePath);
             m_zalreTiaMemoryConfigTab.SetEnabled(false);
             m_zalreTiaConfigTab.SlotsValidate();
         }
@@ -214,6 +217,7 @@ namespace pelnetec
                     // the old memory configuration until the next selection change.
                     m_parameters = new CyParameters(dialog.FileName);
                     ReadDevice(m_parameters.SlotsConfiguration.DevicePath);
+                    SelectDevice(m_parameters.SlotsConfiguration.DevicePath);
                     SetFormTitle(dialog.FileName);
                     var memPath = m_parameters.SlotsConfiguration.Slots[m_zalreTiaConfigTab.CurrentSlaveSlot].MemoryConfigsPath;
                     // Memories are read before the slot tab reloads, because the reload rebuilds
@@ -296,6 +300,18 @@ namespace pelnetec
                 // reloaded after each device change.
                 m_parameters.ResetSizeAndAddresses();
                 m_zalreTiaConfigTab.ReloadData(null);
+            }
+        }
+
+        /// <summary>
+        /// Shows the device that the project names when it is listed; selecting it reads it.
+        /// </summary>
+        private void SelectDevice(string devicePath)
+        {
+            string device = Path.GetFileNameWithoutExtension(devicePath);
+            if (m_parameters.DeviceList.Contains(device))
+            {
+                m_cbDevicePartNumber.SelectedItem = device;
             }
         }
 
