@@ -271,11 +271,8 @@ namespace pelnetec
                     // After OK the part number list is reloaded so a new or renamed memory can be
                     // picked in the slots.
                     m_parameters.ReloadMemoryList();
-                    // A memory taken with Browse... lies in no memory folder; it stays listed while a slot holds it.
-                    foreach (var slot in m_parameters.SlotsConfiguration.Slots)
-                    {
-                        m_parameters.AddCustomPartNumbers(new Dictionary<string, string> { { slot.PartNumber, slot.MemoryConfigsPath } });
-                    }
+                    // Reading the slots' memories lists again one taken with Browse..., as File, Open does.
+                    m_parameters.ReadMemories();
                     m_zalreTiaConfigTab.ReloadData(m_parameters);
                     m_zalreTiaMemoryConfigTab.MemoryValidate();
                 }
