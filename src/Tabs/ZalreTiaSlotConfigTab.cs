@@ -129,6 +129,12 @@ namespace pelnetec.Tabs
                 {
                     ((DataGridViewComboBoxCell)row.Cells[cb.Index]).DataSource = cb.DataSource;
                 }
+
+                // Under Mono a cell still in edit keeps showing the old list until a new edit begins.
+                if (m_isMono)
+                {
+                    m_dgvSlotsConfig.CancelEdit();
+                }
             }
             
             //Reload data

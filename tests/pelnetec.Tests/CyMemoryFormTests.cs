@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -37,6 +36,9 @@ namespace pelnetec.Tests
             {
                 form.Show();
                 CyTestUtil.Parameters(form).AppConfiguration.MemoryFolder = folder;
+                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab"), "m_dgvSlotsConfig");
+                grid.CurrentCell = grid.Rows[2].Cells["PartNumber"];
+                grid.BeginEdit(false);
                 CyTestUtil.Answering(() => CyTestUtil.Click(form, "Create *.cymem File..."), dialog =>
                 {
                     var tab = dialog.Controls.OfType<ZalreTiaMemoryConfigTab>().Single();
@@ -46,8 +48,8 @@ namespace pelnetec.Tests
                     CyTestUtil.Field<Button>(dialog, "m_buttonSave").PerformClick();
                 });
 
-                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab"), "m_dgvSlotsConfig");
-                Assert.Contains("mine", (IEnumerable<string>)((DataGridViewComboBoxCell)grid.Rows[2].Cells["PartNumber"]).DataSource);
+                grid.BeginEdit(false);
+                Assert.Contains("mine", ((ComboBox)grid.EditingControl).Items.Cast<string>());
             }
 
             int status;
