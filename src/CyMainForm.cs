@@ -213,8 +213,8 @@ namespace pelnetec
                 dialog.Title = Resources.OpenDialogTitleZalretia;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    // The loaded project replaces the parameters, but the memory tab still holds
-                    // the old memory configuration until the next selection change.
+                    // The loaded project replaces the parameters; the memory tab shows the
+                    // current slot's memory of it once the slot tab is reloaded.
                     m_parameters = new CyParameters(dialog.FileName);
                     ReadDevice(m_parameters.SlotsConfiguration.DevicePath);
                     SelectDevice(m_parameters.SlotsConfiguration.DevicePath);
@@ -225,6 +225,7 @@ namespace pelnetec
                     m_parameters.ReadMemories();
                     m_zalreTiaConfigTab.ReloadData(m_parameters);
                     m_zalreTiaConfigTab.SlotsValidate();
+                    RefreshForm();
                 }
             }
         }
@@ -325,9 +326,11 @@ namespace pelnetec
 
         private void configurationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var frm = new CyConfigForm(m_parameters.AppConfiguration);
-            frm.ShowDialog();
-            
+            using (var frm = new CyConfigForm(m_parameters.AppConfiguration))
+            {
+                frm.ShowDialog();
+            }
+
             // The app configuration is written back whether the dialog was confirmed or cancelled.
             CySerializer.SerializeToFile(m_parameters.AppConfiguration, CyPathUtil.APP_CONFIG_FILE);
         }
@@ -375,20 +378,22 @@ namespace pelnetec
                 MessageBox.Show(string.Format(Resources.NoFileErrorMsg, m_parameters.ZalretiaFile), Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            var p = new Process();
-            p.StartInfo.RedirectStandardOutput = true;
-            p.StartInfo.FileName = appPath;
-            p.StartInfo.UseShellExecute = false;
-            p.StartInfo.CreateNoWindow = true;
-            // Both paths are quoted so that spaces in them reach the generator as a single
-            // argument.
-            p.StartInfo.Arguments = $"--generate \"{m_parameters.ZalretiaFile}\" --output \"{m_parameters.AppConfiguration.OutputFolder}\"";
-            p.Start();
-            // Standard output is read to the end before WaitForExit; waiting first can block when
-            // the generator fills the output pipe.
-            var message = p.StandardOutput.ReadToEnd();
-            MessageBox.Show(message);
-            p.WaitForExit();
+            using (var p = new Process())
+            {
+                p.StartInfo.RedirectStandardOutput = true;
+                p.StartInfo.FileName = appPath;
+                p.StartInfo.UseShellExecute = false;
+                p.StartInfo.CreateNoWindow = true;
+                // Both paths are quoted so that spaces in them reach the generator as a single
+                // argument.
+                p.StartInfo.Arguments = $"--generate \"{m_parameters.ZalretiaFile}\" --output \"{m_parameters.AppConfiguration.OutputFolder}\"";
+                p.Start();
+                // Standard output is read to the end before WaitForExit; waiting first can block when
+                // the generator fills the output pipe.
+                var message = p.StandardOutput.ReadToEnd();
+                MessageBox.Show(message);
+                p.WaitForExit();
+            }
         }
 
         private void m_menuItemSaveSMIFProject_Click(object sender, EventArgs e)

@@ -95,7 +95,7 @@ namespace pelnetec
 
         /// <summary>
         /// When true, ResetSizeAndAddresses rewrites every slot's address range; it is set false
-        /// once an existing project file has been loaded.
+        /// when an existing project file is loaded.
         /// </summary>
         private bool m_isParametersNew = true;
 
@@ -157,11 +157,10 @@ namespace pelnetec
             }
             else
             {
-                // ReloadConfiguration may call ResetSizeAndAddresses while m_isParametersNew is
-                // still at its initial true, so address recalculation can run during construction
-                // before the flag is cleared.
-                ReloadConfiguration();
+                // The flag is cleared first, so the ResetSizeAndAddresses that ReloadConfiguration
+                // reaches keeps the addresses the project was saved with.
                 m_isParametersNew = false;
+                ReloadConfiguration();
             }
 
         }
@@ -251,9 +250,8 @@ namespace pelnetec
                 // zalretia file is valid.
                 m_configurations = result;
 
-                // The device is only reloaded and the addresses recalculated when the status code
-                // counts as an error, even though a result was returned.
-                if (CyValidator.IsError(statusCode))
+                // The device is loaded unless the status code counts as an error.
+                if (!CyValidator.IsError(statusCode))
                 {
                     // Load path to device defined by the project (zalretia).
                     statusCode = 0;

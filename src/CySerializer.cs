@@ -14,8 +14,8 @@ namespace pelnetec
         
         /// <summary>
         /// Uses the runtime type rather than T, so subclasses are written with all their members.
-        /// If serialization fails, whatever was already written, possibly an empty string, is
-        /// returned. A null obj throws at GetType.
+        /// If serialization fails, the error is thrown and no partial text is returned. A null obj
+        /// throws at GetType.
         /// </summary>
         public static string Serialize<T>(T obj)
         {
@@ -31,6 +31,7 @@ namespace pelnetec
                 }
                 catch (InvalidOperationException)
                 {
+                    throw;
                 }
                 xmlString = sw.ToString();
             }
@@ -139,13 +140,13 @@ namespace pelnetec
 
         /// <summary>
         /// Errors are shown in a message box and not rethrown, so the caller cannot tell whether
-        /// the write succeeded.
+        /// the write succeeded. A failed serialization leaves the file as it was.
         /// </summary>
         public static void SerializeToFile<T>(T obj, string writePath)
         {
-            string result = CySerializer.Serialize(obj);
             try
             {
+                string result = CySerializer.Serialize(obj);
                 File.WriteAllText(writePath, result);
             }
             catch (Exception e)

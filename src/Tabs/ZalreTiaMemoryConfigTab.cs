@@ -99,7 +99,7 @@ namespace pelnetec.Tabs
             m_isActive = isActive;
 
             InitializeComponent();
-            m_toolTip = new ToolTip();
+            m_toolTip = new ToolTip(components);
             ReloadTBToolTips();
             AutoScaleMode = AutoScaleMode.Dpi;
             SetDefaultUnits();
@@ -272,15 +272,15 @@ namespace pelnetec.Tabs
         }
 
         /// <summary>
-        /// Takes a time in milliseconds and picks a display unit for it. Below 1000 it stays in ms;
-        /// otherwise the second combo item is chosen and the value is divided by 1000 with integer
-        /// division. For example, 2000 gives "2" with the second unit, and 1500 gives "1".
-        /// Convert.ToInt32 throws if the value is not a number.
+        /// Takes a time in milliseconds and picks a display unit for it. Below 1000, or when it is
+        /// not a whole number of seconds, it stays in ms; otherwise the second combo item is chosen
+        /// and the value is divided by 1000. For example, 2000 gives "2" with the second unit, and
+        /// 1500 gives "1500" in ms. Convert.ToInt32 throws if the value is not a number.
         /// </summary>
         private string SetTimeUnitinComboBox(string value, ComboBox comboBox)
         {
             var time = Convert.ToInt32(value);
-            if (time < 1000)
+            if (time < 1000 || time % 1000 != 0)
             {
                 comboBox.SelectedItem = CyTimeUnitEnum.ms;
             }
@@ -457,6 +457,8 @@ namespace pelnetec.Tabs
                 regMsgs.Add(msg);
             }
 
+            m_errorProvider.SetError(m_tbUserPartNumber, msg);
+
             return regMsgs;
         }
 
@@ -527,9 +529,9 @@ namespace pelnetec.Tabs
                 case "mode":
                     res = CyValidator.HexValidate(CyConst.CMD_PARAM[cell.OwningColumn.DataPropertyName],
                                                   value, CyConst.R_COMMAND_MODE_RANGE, out errorText);
-                    // A cell displayed as "NA" holds the default value (see CellFormatting), so a
-                    // failed hex check is accepted for it.
-                    if (!res && cell.FormattedValue.ToString() == "NA")
+                    // "NA" stands for the default value (see CellFormatting), so a failed hex
+                    // check is accepted for it.
+                    if (!res && value == "NA")
                     {
                         res = true;
                         errorText = string.Empty;
@@ -539,8 +541,8 @@ namespace pelnetec.Tabs
                 case "dummyCycles":
                     res = CyValidator.IntValidateFromString(CyConst.CMD_PARAM[cell.OwningColumn.DataPropertyName],
                                                   value, CyConst.R_COMMAND_DUMMY_CYCLE_RANGE, string.Empty, out errorText);
-                    // Same rule as for mode: a default shown as "NA" is not an error.
-                    if (!res && cell.FormattedValue.ToString() == "NA")
+                    // Same rule as for mode: a default given as "NA" is not an error.
+                    if (!res && value == "NA")
                     {
                         res = true;
                         errorText = string.Empty;

@@ -382,11 +382,14 @@ namespace pelnetec.Tabs
                 switch (cell.OwningColumn.DataPropertyName)
                 {
                     case "DualQuad":
-                        // The pairing is committed first, and PairSlots receives both the old and
-                        // the new partner. When it refuses the pairing, CancelEdit restores the
+                        // PairSlots receives both the old and the new partner. The pairing is
+                        // committed only when it accepts; otherwise CancelEdit restores the
                         // previous value.
-                        dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                        if (!m_parameters.PairSlots(currentRow.Index, oldValue, value))
+                        if (m_parameters.PairSlots(currentRow.Index, oldValue, value))
+                        {
+                            dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                        }
+                        else
                         {
                             dgv.CancelEdit();
                         }
@@ -472,28 +475,34 @@ namespace pelnetec.Tabs
                     case "Size":
                     case "StartAddress":
                         // User edit sizes
+                        bool isHex = true;
                         if (cell.OwningColumn.DataPropertyName == "StartAddress")
                         {
-                            CyValidator.IsHexNumeric(value, out start, out err);
-                            CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size, out size, out err);
+                            isHex = CyValidator.IsHexNumeric(value, out start, out err)
+                                && CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size, out size, out err);
                         }
 
                         if (cell.OwningColumn.DataPropertyName == "Size")
                         {
-                            CyValidator.IsHexNumeric(value, out size, out err);
-                            CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress, out start, out err);
+                            isHex = CyValidator.IsHexNumeric(value, out size, out err)
+                                && CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress, out start, out err);
                         }
 
                         // The end address follows from start and size. Start 0x18000000 with size
-                        // 0x1000 gives end 0x18000FFF.
-                        end = start + size - 1;
-                        m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = "0x" + start.ToString("X");
-                        m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = "0x" + end.ToString("X");
-                        m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = "0x" + size.ToString("X");
+                        // 0x1000 gives end 0x18000FFF. Text that does not parse yet, such as a
+                        // cleared cell, is only committed and leaves the addresses as they are.
+                        if (isHex)
+                        {
+                            end = start + size - 1;
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = "0x" + start.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = "0x" + end.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = "0x" + size.ToString("X");
 
-                        // The reload shows the recalculated end address before the edit is
-                        // committed.
-                        ReloadData();
+                            // The reload shows the recalculated end address before the edit is
+                            // committed.
+                            ReloadData();
+                        }
+
                         dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                         break;

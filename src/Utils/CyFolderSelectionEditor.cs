@@ -22,8 +22,9 @@ namespace pelnetec.Utils
 
             if (value != null)
             {
-                // Set initial directory to user folder
-                filePcg.InitialDirectory = CyPathUtil.USER_FOLDER;
+                // Set initial directory to the folder the property holds, or to the user folder
+                // while it holds none
+                filePcg.InitialDirectory = value.ToString() == string.Empty ? CyPathUtil.USER_FOLDER : value.ToString();
             }
 
             // Show folder selection dialog

@@ -63,6 +63,26 @@ namespace pelnetec.Tests
         }
 
         [Fact]
+        public void OpenAndSaveKeepAnEraseTimeOfPartSeconds()
+        {
+            var path = Path.Combine(CyTestUtil.NewFolder(), "user_mem.cymem");
+            File.WriteAllText(path, File.ReadAllText(Path.Combine(CyPathUtil.CY_SUPPORTED_MEMORY_FOLDER, "QSPI_NOR_16MB.cymem"))
+                .Replace("QSPI_NOR_16MB", "USER_MEM").Replace("<EraseTime>1000<", "<EraseTime>1500<"));
+            using (var form = new CyCreateMemoryForm(path))
+            {
+                form.Show();
+                CyTestUtil.Field<Button>(form, "m_buttonSave").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            int status;
+            string message;
+            var memory = CySerializer.DeserializeFromFile<CyMemoryConfiguration>(path,
+                CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_MEMORY_FILE), out status, out message);
+            Assert.Equal(1500u, memory.EraseTime);
+        }
+
+        [Fact]
         public void SaveRefusesAnEmptyPartNumber()
         {
             var path = Path.Combine(CyTestUtil.NewFolder(), "empty.cymem");

@@ -21,6 +21,10 @@ namespace pelnetec.Tests
             {
                 CyTestUtil.Parameters(form).SlotsConfiguration.Slots[2].Description = "kept";
                 CyTestUtil.Click(form, "Save *.zalretia File");
+
+                // A lone surrogate the serializer refuses: the error is shown and the saved file stays.
+                CyTestUtil.Parameters(form).SlotsConfiguration.Slots[2].Description = "\uD800";
+                Assert.Single(CyTestUtil.Answering(() => CyTestUtil.Click(form, "Save *.zalretia File")));
             }
 
             int status;

@@ -67,6 +67,9 @@ namespace pelnetec.Tests
                 Assert.Equal("0x18100000", slots[1].StartAddress);
                 Assert.Equal("0x181FFFFF", slots[1].EndAddress);
 
+                Edit(grid, 1, "Size").Text = string.Empty;
+                Assert.Equal("0x181FFFFF", slots[1].EndAddress);
+
                 Choose(grid, 0, "PartNumber", "Auto_detect_SFDP");
                 Choose(grid, 0, "DualQuad", "1");
                 Assert.Equal("0", slots[1].DualQuad);
@@ -74,6 +77,13 @@ namespace pelnetec.Tests
 
                 Click(grid, 0, "WriteEnable");
                 Assert.True(slots[1].WriteEnable);
+
+                // A partner beyond the four slots, as a hand-edited project may hold: PairSlots
+                // refuses the pairing and slot 1 keeps its pair.
+                slots[3].DualQuad = "7";
+                CyTestUtil.Answering(() => Choose(grid, 1, "DualQuad", "3"), null, DialogResult.Yes);
+                Assert.Equal("0", slots[1].DualQuad);
+                Assert.Equal("7", slots[3].DualQuad);
             }
         }
     }

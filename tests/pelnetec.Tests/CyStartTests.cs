@@ -45,8 +45,10 @@ namespace pelnetec.Tests
             string title = null, shown = null;
             CySlotConfiguration slot = null;
             List<string> errors = null;
+            uint start;
             try
             {
+                start = new CyParameters(path).StartAddress;
                 CyTestUtil.Start(new[] { "-input", path }, form =>
                 {
                     title = form.Text;
@@ -60,6 +62,7 @@ namespace pelnetec.Tests
                 File.Delete(device);
             }
 
+            Assert.Equal(0x60000000u, start);
             Assert.EndsWith(path, title);
             Assert.Equal("MCU_DEVICE_B", shown);
             Assert.Equal("QSPI_NOR_16MB", slot.PartNumber);
