@@ -18,7 +18,7 @@ namespace pelnetec
         CyParameters m_parameters;
         private CyMemoryConfiguration m_memory;
 
-        private ZalreTiaSlotConfigTab m_zalreTiaConfigTab;
+        private ZalreTiaSlotConfigTab m_zalreTiaSlotConfigTab;
         private ZalreTiaMemoryConfigTab m_zalreTiaMemoryConfigTab;
 
         private System.ComponentModel.IContainer components;
@@ -26,15 +26,15 @@ namespace pelnetec
         /// <summary>
         /// Main Form constructor
         /// </summary>
-        public CyMainForm(string cyMemPath = "")
+        public CyMainForm(string zalretiaFile = "")
         {
             // The parameters are loaded first because both tabs are built from them. An empty path
             // is passed straight through when no project was given on the command line.
-            m_parameters = new CyParameters(cyMemPath);
-            m_zalreTiaConfigTab = new ZalreTiaSlotConfigTab(m_parameters, DataGridViewCellChanged, SelectionChanged);
+            m_parameters = new CyParameters(zalretiaFile);
+            m_zalreTiaSlotConfigTab = new ZalreTiaSlotConfigTab(m_parameters, DataGridViewCellChanged, SelectionChanged);
             // The memory tab is built from the slot the slot tab reports as current, so the slot
             // tab must exist before this line.
-            string memPath = m_parameters.SlotsConfiguration.Slots[m_zalreTiaConfigTab.CurrentSlaveSlot].MemoryConfigsPath;
+            string memPath = m_parameters.SlotsConfiguration.Slots[m_zalreTiaSlotConfigTab.CurrentSlaveSlot].MemoryConfigsPath;
             m_zalreTiaMemoryConfigTab = new ZalreTiaMemoryConfigTab(m_parameters.ReadMemoryConfiguration(memPath), memPath, false);
             
             // InitializeComponent only positions the tabs and adds them to the form; they are
@@ -54,9 +54,9 @@ namespace pelnetec
             }
 
             // if the project file exists, update title
-            if (File.Exists(cyMemPath))
+            if (File.Exists(zalretiaFile))
             {
-                SetFormTitle(cyMemPath);
+                SetFormTitle(zalretiaFile);
             }
 
             // Binding selects the first device, so the project's own device is taken before.
@@ -65,7 +65,7 @@ namespace pelnetec
             m_cbDevicePartNumber.DataSource = m_parameters.DeviceList;
             SelectDevice(devicePath);
             m_zalreTiaMemoryConfigTab.SetEnabled(false);
-            m_zalreTiaConfigTab.SlotsValidate();
+            m_zalreTiaSlotConfigTab.SlotsValidate();
         }
 
         public void SetFormTitle(string text)
@@ -79,7 +79,7 @@ namespace pelnetec
         /// </summary>
         string CheckAll()
         {
-            var errors = m_zalreTiaConfigTab.SlotsValidate();
+            var errors = m_zalreTiaSlotConfigTab.SlotsValidate();
             if (errors.Count > 0)
             {
                 int i = 0;
@@ -99,12 +99,12 @@ namespace pelnetec
         /// not to the path passed in. Nothing is written while validation reports errors. Returns
         /// true only when the file was written.
         /// </summary>
-        bool SaveProject(string cymemFile)
+        bool SaveProject(string zalretiaFile)
         {
             var errors = CheckAll();
             if (string.IsNullOrEmpty(errors))
             {
-                if (string.IsNullOrEmpty(cymemFile))
+                if (string.IsNullOrEmpty(zalretiaFile))
                 {
                     using (var dialog = new SaveFileDialog())
                     {
@@ -184,7 +184,7 @@ namespace pelnetec
                 }
 
                 // SMIF needs memory update and width
-                m_zalreTiaConfigTab.ReloadData(null);
+                m_zalreTiaSlotConfigTab.ReloadData(null);
             }
         }
 
@@ -219,12 +219,12 @@ namespace pelnetec
                     ReadDevice(m_parameters.SlotsConfiguration.DevicePath);
                     SelectDevice(m_parameters.SlotsConfiguration.DevicePath);
                     SetFormTitle(dialog.FileName);
-                    var memPath = m_parameters.SlotsConfiguration.Slots[m_zalreTiaConfigTab.CurrentSlaveSlot].MemoryConfigsPath;
+                    var memPath = m_parameters.SlotsConfiguration.Slots[m_zalreTiaSlotConfigTab.CurrentSlaveSlot].MemoryConfigsPath;
                     // Memories are read before the slot tab reloads, because the reload rebuilds
                     // its part number lists from the new parameters.
                     m_parameters.ReadMemories();
-                    m_zalreTiaConfigTab.ReloadData(m_parameters);
-                    m_zalreTiaConfigTab.SlotsValidate();
+                    m_zalreTiaSlotConfigTab.ReloadData(m_parameters);
+                    m_zalreTiaSlotConfigTab.SlotsValidate();
                     RefreshForm();
                 }
             }
@@ -237,7 +237,7 @@ namespace pelnetec
         /// <param name="e"></param>
         private void createToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            openMemoryForm(string.Empty);
+            OpenMemoryForm(string.Empty);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace pelnetec
                 dialog.Title = Resources.OpenDialogTitleCymem;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    openMemoryForm(dialog.FileName);
+                    OpenMemoryForm(dialog.FileName);
                 }
             }
         }
@@ -262,9 +262,9 @@ namespace pelnetec
         /// An empty path opens the dialog for a new memory definition; otherwise it edits the given
         /// file.
         /// </summary>
-        private void openMemoryForm(string memoryAddr)
+        private void OpenMemoryForm(string memoryPath)
         {
-            using (var frm = new CyCreateMemoryForm(memoryAddr))
+            using (var frm = new CyCreateMemoryForm(memoryPath))
             {
                 DialogResult result = frm.ShowDialog();
                 if (result == DialogResult.OK)
@@ -274,7 +274,7 @@ namespace pelnetec
                     m_parameters.ReloadMemoryList();
                     // Reading the slots' memories lists again one taken with Browse..., as File, Open does.
                     m_parameters.ReadMemories();
-                    m_zalreTiaConfigTab.ReloadData(m_parameters);
+                    m_zalreTiaSlotConfigTab.ReloadData(m_parameters);
                     m_zalreTiaMemoryConfigTab.MemoryValidate();
                 }
 
@@ -297,7 +297,7 @@ namespace pelnetec
                 // Sizes and addresses depend on the device, so they are reset and the slot tab is
                 // reloaded after each device change.
                 m_parameters.ResetSizeAndAddresses();
-                m_zalreTiaConfigTab.ReloadData(null);
+                m_zalreTiaSlotConfigTab.ReloadData(null);
             }
         }
 
@@ -433,7 +433,7 @@ namespace pelnetec
 
         private void RefreshForm()
         {
-            var slotId = m_zalreTiaConfigTab.CurrentSlaveSlot;
+            var slotId = m_zalreTiaSlotConfigTab.CurrentSlaveSlot;
             var partNumber = m_parameters.SlotsConfiguration.Slots[slotId].PartNumber;
             var memoryPath = string.Empty;
             // When the slot's memory file cannot be found, the slot is reset and the memory tab
@@ -652,15 +652,15 @@ namespace pelnetec
             this.m_cbDevicePartNumber.TabIndex = 0;
             this.m_cbDevicePartNumber.SelectedValueChanged += new System.EventHandler(this.m_cbDevicePartNumber_SelectedValueChanged);
             // 
-            // m_zalreTiaConfigTab
+            // m_zalreTiaSlotConfigTab
             // 
-            this.m_zalreTiaConfigTab.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.m_zalreTiaSlotConfigTab.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.m_zalreTiaConfigTab.AutoScroll = true;
-            this.m_zalreTiaConfigTab.Location = new System.Drawing.Point(10, 65);
-            this.m_zalreTiaConfigTab.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.m_zalreTiaConfigTab.Name = "m_zalreTiaConfigTab";
-            this.m_zalreTiaConfigTab.TabIndex = 1;
+            this.m_zalreTiaSlotConfigTab.AutoScroll = true;
+            this.m_zalreTiaSlotConfigTab.Location = new System.Drawing.Point(10, 65);
+            this.m_zalreTiaSlotConfigTab.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.m_zalreTiaSlotConfigTab.Name = "m_zalreTiaSlotConfigTab";
+            this.m_zalreTiaSlotConfigTab.TabIndex = 1;
             // 
             // m_zalreTiaMemoryConfigTab
             // 
@@ -681,7 +681,7 @@ namespace pelnetec
             this.ClientSize = new System.Drawing.Size(1059, 786);
             this.Controls.Add(this.m_menuStrip);
             this.Controls.Add(this.m_cbDevicePartNumber);
-            this.Controls.Add(this.m_zalreTiaConfigTab);
+            this.Controls.Add(this.m_zalreTiaSlotConfigTab);
             this.Controls.Add(this.m_zalreTiaMemoryConfigTab);
             this.HelpButton = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

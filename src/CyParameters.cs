@@ -104,7 +104,7 @@ namespace pelnetec
         /// read it, and the memory list must exist before ReloadConfiguration resolves slot part
         /// numbers against it.
         /// </summary>
-        public CyParameters(string cyMem)
+        public CyParameters(string zalretiaFile)
         {
             // Read application configuration.
             if (File.Exists(CyPathUtil.APP_CONFIG_FILE))
@@ -137,8 +137,8 @@ namespace pelnetec
                 m_appConfiguration = new CyAppConfiguration();
             }
 
-            // Get *cymem file from the path of appl parameters.
-            m_inputCymem = cyMem;
+            // The *.zalretia file given to the program, if any.
+            m_inputZalretiaFile = zalretiaFile;
 
             // Devices list.
             DeviceList = ReadDeviceList();
@@ -489,12 +489,12 @@ namespace pelnetec
         /// applies only for the list of part number, zalretia file member configurations will 
         /// keep the original value.
         /// </summary>
-        /// <param name="partNaumbers">Part numbers list.</param>
-        public void AddCustomPartNumbers(Dictionary<string, string> partNaumbers)
+        /// <param name="partNumbers">Part numbers list.</param>
+        public void AddCustomPartNumbers(Dictionary<string, string> partNumbers)
         {
             // Add custom memories to the list of memories in the zalretia file
             // if this memory is not supported.
-            foreach (var part in partNaumbers)
+            foreach (var part in partNumbers)
             {
                 // The Browse label is never stored as a part number, so it cannot appear twice in
                 // the list.
@@ -517,7 +517,7 @@ namespace pelnetec
         /// </summary>
         public List<string> DeviceList { get; set; }
 
-        private string m_inputCymem;
+        private string m_inputZalretiaFile;
 
         /// <summary>
         /// Path to *.zalretia file.
@@ -528,14 +528,14 @@ namespace pelnetec
             {
                 // A file passed in explicitly takes precedence over the default project from the
                 // app configuration.
-                if (!string.IsNullOrEmpty(m_inputCymem))
-                    return m_inputCymem;
+                if (!string.IsNullOrEmpty(m_inputZalretiaFile))
+                    return m_inputZalretiaFile;
                 return m_appConfiguration.ZalretiaFile;
             }
 
             set
             {
-                m_inputCymem = value;
+                m_inputZalretiaFile = value;
             }
         }
 

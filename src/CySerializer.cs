@@ -75,9 +75,9 @@ namespace pelnetec
                 {
                     try
                     {
-                        XmlReader reader1 = XmlReader.Create(stringReader);
+                        XmlReader reader = XmlReader.Create(stringReader);
                         var serializer = new XmlSerializer(typeof(T));
-                        obj = (T)serializer.Deserialize(reader1);
+                        obj = (T)serializer.Deserialize(reader);
                         status = CyConst.SUCCESS;
                     }
                     catch (Exception e)

@@ -44,7 +44,7 @@ namespace pelnetec.Tabs
         private TextBox m_tbChipEraseTime;
         private ComboBox m_cbEraseTime;
         private Label m_labelEraseTime;
-        private Label m_labelChipEeraseTime;
+        private Label m_labelChipEraseTime;
         private Label m_labelProgramTime;
         private TextBox m_tbStatusRegisterQuadEnableMask;
         private TextBox m_tbDescription;
@@ -140,7 +140,7 @@ namespace pelnetec.Tabs
 
         private void InitGrid()
         {
-            m_columnCommandName = new DataGridViewTextBoxColumn
+            m_columnCommandDescription = new DataGridViewTextBoxColumn
             {
                 HeaderText = CyConst.CMD_PARAM[CyConst.CMD_PARAM_DESCRIPTION],
                 DataPropertyName = CyConst.CMD_PARAM_DESCRIPTION,
@@ -148,7 +148,7 @@ namespace pelnetec.Tabs
                 ReadOnly = true,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells
             };
-            m_columnCommandName.DefaultCellStyle.BackColor = Color.WhiteSmoke;
+            m_columnCommandDescription.DefaultCellStyle.BackColor = Color.WhiteSmoke;
 
             m_columnCommandNumber = new DataGridViewTextBoxColumn
             {
@@ -185,7 +185,7 @@ namespace pelnetec.Tabs
 
             m_columnDataWidth = CreateWidthColumn(CyConst.CMD_PARAM_DATA_WIDTH, Resources.ToolTipTextDataWidth);
 
-            m_columnCommandDescription = new DataGridViewTextBoxColumn
+            m_columnCommandName = new DataGridViewTextBoxColumn
             {
                 HeaderText = CyConst.CMD_PARAM[CyConst.CMD_PARAM_NAME],
                 DataPropertyName = CyConst.CMD_PARAM_NAME,
@@ -196,7 +196,7 @@ namespace pelnetec.Tabs
 
             m_dataGridView.Columns.AddRange(new DataGridViewColumn[]
             {
-                m_columnCommandName,
+                m_columnCommandDescription,
                 m_columnCommandNumber,
                 m_columnCmdWidth,
                 m_columnAddrWidth,
@@ -204,7 +204,7 @@ namespace pelnetec.Tabs
                 m_columnModeWidth,
                 m_columnDummyCycles,
                 m_columnDataWidth,
-                m_columnCommandDescription
+                m_columnCommandName
             });
 
             ReloadData(MemoryConfiguration, string.Empty);
@@ -1005,7 +1005,7 @@ namespace pelnetec.Tabs
             this.m_tbChipEraseTime = new System.Windows.Forms.TextBox();
             this.m_cbEraseTime = new System.Windows.Forms.ComboBox();
             this.m_labelEraseTime = new System.Windows.Forms.Label();
-            this.m_labelChipEeraseTime = new System.Windows.Forms.Label();
+            this.m_labelChipEraseTime = new System.Windows.Forms.Label();
             this.m_labelProgramTime = new System.Windows.Forms.Label();
             this.m_tbStatusRegisterQuadEnableMask = new System.Windows.Forms.TextBox();
             this.m_tbDescription = new System.Windows.Forms.TextBox();
@@ -1068,7 +1068,7 @@ namespace pelnetec.Tabs
             this.panel1.Controls.Add(this.m_tbChipEraseTime);
             this.panel1.Controls.Add(this.m_cbEraseTime);
             this.panel1.Controls.Add(this.m_labelEraseTime);
-            this.panel1.Controls.Add(this.m_labelChipEeraseTime);
+            this.panel1.Controls.Add(this.m_labelChipEraseTime);
             this.panel1.Controls.Add(this.m_labelProgramTime);
             this.panel1.Controls.Add(this.m_tbStatusRegisterQuadEnableMask);
             this.panel1.Controls.Add(this.m_tbDescription);
@@ -1182,15 +1182,15 @@ namespace pelnetec.Tabs
             this.m_labelEraseTime.TabIndex = 63;
             this.m_labelEraseTime.Text = "Erase time:";
             // 
-            // m_labelChipEeraseTime
+            // m_labelChipEraseTime
             // 
-            this.m_labelChipEeraseTime.AutoSize = true;
-            this.m_labelChipEeraseTime.Location = new System.Drawing.Point(405, 70);
-            this.m_labelChipEeraseTime.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.m_labelChipEeraseTime.Name = "m_labelChipEeraseTime";
-            this.m_labelChipEeraseTime.Size = new System.Drawing.Size(110, 17);
-            this.m_labelChipEeraseTime.TabIndex = 62;
-            this.m_labelChipEeraseTime.Text = "Chip erase time:";
+            this.m_labelChipEraseTime.AutoSize = true;
+            this.m_labelChipEraseTime.Location = new System.Drawing.Point(405, 70);
+            this.m_labelChipEraseTime.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.m_labelChipEraseTime.Name = "m_labelChipEraseTime";
+            this.m_labelChipEraseTime.Size = new System.Drawing.Size(110, 17);
+            this.m_labelChipEraseTime.TabIndex = 62;
+            this.m_labelChipEraseTime.Text = "Chip erase time:";
             // 
             // m_labelProgramTime
             // 

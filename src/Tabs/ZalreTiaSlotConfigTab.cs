@@ -360,7 +360,7 @@ namespace pelnetec.Tabs
         }
 
         /// <summary>
-        /// Handles the CurrentCellDirtyStateChanged event of the m_dataGridViewSSMIFConfig control.
+        /// Handles the CurrentCellDirtyStateChanged event of the slot grid.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
@@ -524,7 +524,7 @@ namespace pelnetec.Tabs
         }
 
         /// <summary>
-        /// Handles the CellValidating event of the dataGridViewSMIFSlots control.
+        /// Handles the CellValidating event of the slot grid.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="DataGridViewCellValidatingEventArgs"/> instance containing the event data.</param>
@@ -544,13 +544,13 @@ namespace pelnetec.Tabs
                     string pathToFile = string.Empty;
                     // Whether a memory mode is supported depends on the part, the data lines and
                     // memory mapping together, so all three are read from the row.
-                    DataGridViewCell slotIdCell = (DataGridViewCell)cells["PartNumber"];
-                    DataGridViewCell slotMemSelCell = (DataGridViewCell)cells["DataSelect"];
-                    DataGridViewCell slotMemoryMappedCell = (DataGridViewCell)cells["MemoryMapped"];
+                    DataGridViewCell partNumberCell = (DataGridViewCell)cells["PartNumber"];
+                    DataGridViewCell dataSelectCell = (DataGridViewCell)cells["DataSelect"];
+                    DataGridViewCell memoryMappedCell = (DataGridViewCell)cells["MemoryMapped"];
                     
                     // for pathToFile we pass current value of "PartNumber" cell
-                    m_parameters.GetPathToMemory(slotIdCell.Value.ToString(), out pathToFile);
-                    success = CyValidator.SupportedMemoryModeValidate((bool)slotMemoryMappedCell.Value, pathToFile, (ZalreTiaDataSelectEnum)slotMemSelCell.Value, out err);
+                    m_parameters.GetPathToMemory(partNumberCell.Value.ToString(), out pathToFile);
+                    success = CyValidator.SupportedMemoryModeValidate((bool)memoryMappedCell.Value, pathToFile, (ZalreTiaDataSelectEnum)dataSelectCell.Value, out err);
 
                     if (success)
                     {
@@ -640,7 +640,7 @@ namespace pelnetec.Tabs
 
             for (int row = 0; row < 4; row++)
             {
-                bool contin = true;
+                bool allCellsFound = true;
                 string[] dictKeys = new string[cellList.Keys.Count];
                 cellList.Keys.CopyTo(dictKeys, 0);
 
@@ -649,7 +649,7 @@ namespace pelnetec.Tabs
                     cellList[key] = m_dgvSlotsConfig.Rows[row].Cells[key];
                     if (cellList[key] == null)
                     {
-                        contin = false;
+                        allCellsFound = false;
                         errorList.Add(string.Format("Cell {0} was not parsed.", key));
                     }
 
@@ -658,7 +658,7 @@ namespace pelnetec.Tabs
                     cellList[key].ErrorText = string.Empty;
                 }
 
-                if (contin)
+                if (allCellsFound)
                 {
                     // Validate mixed modes
                     if (!CyValidator.StartEndAddrValidate(m_parameters, row, "StartAddress", cellList["StartAddress"].FormattedValue.ToString(), out err))
@@ -728,7 +728,7 @@ namespace pelnetec.Tabs
             m_dgvSlotsConfig.Location = new Point(0, 0);
             m_dgvSlotsConfig.Margin = new Padding(4);
             m_dgvSlotsConfig.MultiSelect = false;
-            m_dgvSlotsConfig.Name = "m_dGVSSMIFConfig";
+            m_dgvSlotsConfig.Name = "m_dgvSlotsConfig";
             m_dgvSlotsConfig.RowHeadersVisible = false;
             m_dgvSlotsConfig.ScrollBars = ScrollBars.Horizontal;
             m_dgvSlotsConfig.SelectionMode = DataGridViewSelectionMode.CellSelect;

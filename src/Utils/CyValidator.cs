@@ -15,7 +15,7 @@ namespace pelnetec.Utils
     /// </summary>
     public static class CyValidator
     {
-        static readonly Regex intMask = new Regex(@"^\d+$", RegexOptions.Compiled);
+        static readonly Regex m_digitsMask = new Regex(@"^\d+$", RegexOptions.Compiled);
         static readonly Regex m_hexMask = new Regex(@"^0$|^(0[xX][0-9A-Fa-f]{0,8})$", RegexOptions.Compiled);
         static readonly Regex m_naMask = new Regex(@"^[nN][aA]?$", RegexOptions.Compiled);
         static readonly Regex m_intMask = new Regex(@"^[0-9]{0,2}$", RegexOptions.Compiled);
@@ -49,26 +49,26 @@ namespace pelnetec.Utils
                 return false;
             }
 
-            uint addres;
+            uint address;
 
-            int nor = slotNumber;
+            int checkedSlot = slotNumber;
             // When a slot is paired through DualQuad with another slot number, the lower of the
             // two numbers is the one whose mapping flag and addresses get checked, so both slots
             // of a pair check the same range.
             if (parameters.SlotsConfiguration.Slots[slotNumber].DualQuad != "None" &&
-                int.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].DualQuad, out nor))
+                int.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].DualQuad, out checkedSlot))
             {
-                nor = Math.Min(slotNumber, nor);
+                checkedSlot = Math.Min(slotNumber, checkedSlot);
             }
 
             // Slots that are not memory mapped have no address window, so every address is
             // accepted.
-            if (parameters.SlotsConfiguration.Slots[nor].MemoryMapped == false)
+            if (parameters.SlotsConfiguration.Slots[checkedSlot].MemoryMapped == false)
             {
                 return true;
             }
 
-            if (CyValidator.IsHexNumeric(textValue, out addres, out errorMessage) == false)
+            if (CyValidator.IsHexNumeric(textValue, out address, out errorMessage) == false)
             {
                 errorMessage = string.Format(errorMessage, parameterName);
                 return false;
@@ -82,7 +82,7 @@ namespace pelnetec.Utils
 
             // The range comes from the addresses stored in the slot, not from textValue, which is
             // only checked for hex syntax above.
-            if (!CyValidator.TryGetRange(parameters, nor, out rg, out errorMessage))
+            if (!CyValidator.TryGetRange(parameters, checkedSlot, out rg, out errorMessage))
             {
                 errorMessage = string.Format(errorMessage, parameterName);
                 return false;
@@ -139,16 +139,16 @@ namespace pelnetec.Utils
 
             // Only slots 0 to 3 are checked, so Slots must hold at least four entries; the paired
             // slot and unmapped slots are skipped.
-            for (int tmpSlotNumber = 0; tmpSlotNumber < 4; tmpSlotNumber++)
+            for (int otherSlot = 0; otherSlot < 4; otherSlot++)
             {
-                if (tmpSlotNumber != nor &&
-                    parameters.SlotsConfiguration.Slots[nor].DualQuad != tmpSlotNumber.ToString() &&
-                    parameters.SlotsConfiguration.Slots[tmpSlotNumber].MemoryMapped)
+                if (otherSlot != checkedSlot &&
+                    parameters.SlotsConfiguration.Slots[checkedSlot].DualQuad != otherSlot.ToString() &&
+                    parameters.SlotsConfiguration.Slots[otherSlot].MemoryMapped)
                 {
 
                     // A slot whose stored addresses can't be parsed is ignored for overlap, and
                     // its error text is cleared so it doesn't leak into the result.
-                    if (!CyValidator.TryGetRange(parameters, tmpSlotNumber, out r, out errorMessage))
+                    if (!CyValidator.TryGetRange(parameters, otherSlot, out r, out errorMessage))
                     {
                         errorMessage = String.Empty;
                         continue;
@@ -338,7 +338,7 @@ namespace pelnetec.Utils
         {
             // The regex rejects signs and spaces that int.TryParse would accept; digits too large
             // for int still fail in TryParse.
-            bool regexOk = intMask.IsMatch(textValue);
+            bool regexOk = m_digitsMask.IsMatch(textValue);
             decValue = -1;
             errorMessage = string.Empty;
 

@@ -36,7 +36,7 @@ namespace pelnetec.Tests
             {
                 form.Show();
                 CyTestUtil.Parameters(form).AppConfiguration.MemoryFolder = folder;
-                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab"), "m_dgvSlotsConfig");
+                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaSlotConfigTab"), "m_dgvSlotsConfig");
                 grid.CurrentCell = grid.Rows[2].Cells["PartNumber"];
                 grid.BeginEdit(false);
                 CyTestUtil.Answering(() => CyTestUtil.Click(form, "Create *.cymem File..."), dialog =>

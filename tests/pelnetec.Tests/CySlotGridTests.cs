@@ -44,7 +44,7 @@ namespace pelnetec.Tests
             using (var form = new CyMainForm(string.Empty))
             {
                 form.Show();
-                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab"), "m_dgvSlotsConfig");
+                var grid = CyTestUtil.Field<DataGridView>(CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaSlotConfigTab"), "m_dgvSlotsConfig");
                 var memoryTab = CyTestUtil.Field<ZalreTiaMemoryConfigTab>(form, "m_zalreTiaMemoryConfigTab");
                 var slots = CyTestUtil.Parameters(form).SlotsConfiguration.Slots;
 

@@ -54,7 +54,7 @@ namespace pelnetec.Tests
                     title = form.Text;
                     shown = CyTestUtil.Field<ComboBox>(form, "m_cbDevicePartNumber").Text;
                     slot = CyTestUtil.Parameters(form).SlotsConfiguration.Slots[1];
-                    errors = CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaConfigTab").SlotsValidate();
+                    errors = CyTestUtil.Field<ZalreTiaSlotConfigTab>(form, "m_zalreTiaSlotConfigTab").SlotsValidate();
                 });
             }
             finally
