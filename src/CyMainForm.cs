@@ -16,7 +16,6 @@ namespace pelnetec
     {
         // Hold the list of configurations
         CyParameters m_parameters;
-        private CyMemoryConfiguration m_memory;
 
         private ZalreTiaSlotConfigTab m_zalreTiaSlotConfigTab;
         private ZalreTiaMemoryConfigTab m_zalreTiaMemoryConfigTab;
@@ -86,8 +85,7 @@ namespace pelnetec
                 var sb = new StringBuilder();
                 errors.ForEach(s =>
                 {
-                    var msg = string.Format(Resources.ErrorMsgCheckAll, ++i, s);
-                    sb.AppendLine(msg);
+                    sb.AppendLine(string.Format(Resources.ErrorMsgCheckAll, ++i, s));
                 });
                 return sb.ToString();
             }

@@ -705,8 +705,7 @@ namespace pelnetec
                     config.ResetSlot();
                 }
 
-                CyMemoryConfiguration result = ReadMemoryConfiguration(path);
-                m_memoryList.Add(result);
+                m_memoryList.Add(ReadMemoryConfiguration(path));
             }
         }
         #endregion

@@ -19,24 +19,12 @@ namespace pelnetec
         /// </summary>
         public static string Serialize<T>(T obj)
         {
-            string xmlString = String.Empty;
-
             using (var sw = new StringWriter(CultureInfo.InvariantCulture))
             {
-                try
-                {
-                    Type objectType = obj.GetType();
-                    var xmlSerializer = new XmlSerializer(objectType);
-                    xmlSerializer.Serialize(sw, obj);
-                }
-                catch (InvalidOperationException)
-                {
-                    throw;
-                }
-                xmlString = sw.ToString();
+                var xmlSerializer = new XmlSerializer(obj.GetType());
+                xmlSerializer.Serialize(sw, obj);
+                return sw.ToString();
             }
-
-            return xmlString;
         }
 
         /// <summary>
@@ -71,7 +59,7 @@ namespace pelnetec
 
                 // Deserializes the document's text, not the validated node tree, so validation has
                 // no effect on the object produced.
-                using (var stringReader = new StringReader(xml.InnerXml.ToString(CultureInfo.InvariantCulture)))
+                using (var stringReader = new StringReader(xml.InnerXml))
                 {
                     try
                     {
@@ -146,8 +134,7 @@ namespace pelnetec
         {
             try
             {
-                string result = CySerializer.Serialize(obj);
-                File.WriteAllText(writePath, result);
+                File.WriteAllText(writePath, Serialize(obj));
             }
             catch (Exception e)
             {

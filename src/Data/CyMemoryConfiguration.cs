@@ -218,8 +218,7 @@ namespace pelnetec.Data
             Slots.Clear();
             for (byte i = 0; i < 4; ++i)
             {
-                CySlotConfiguration slotConfiguration = new CySlotConfiguration(i);                            
-                Slots.Add(slotConfiguration);
+                Slots.Add(new CySlotConfiguration(i));
             }
         }
     }

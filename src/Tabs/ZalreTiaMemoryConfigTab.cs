@@ -477,8 +477,7 @@ namespace pelnetec.Tabs
                 // errCount is pre-incremented, so numbering starts at 1.
                 regMsgs.ForEach(s =>
                                 {
-                                    var msg = string.Format(Resources.ErrorMsgCheckAll, ++errCount, s);
-                                    sb.AppendLine(msg);
+                                    sb.AppendLine(string.Format(Resources.ErrorMsgCheckAll, ++errCount, s));
                                 });
 
                 return sb.ToString();
@@ -660,17 +659,17 @@ namespace pelnetec.Tabs
 
         public void SetDataGridViewCellChanged(DataGridViewCellEventHandler dataGridViewCellChanged)
         {
-            m_dataGridView.CellValueChanged += dataGridViewCellChanged.Invoke;
+            m_dataGridView.CellValueChanged += dataGridViewCellChanged;
         }
        
         public void SetDataGridViewCurrentCellDirtyStateChanged(EventHandler dataGridViewCurrentCellDirtyStateChanged)
         {
-            m_dataGridView.CurrentCellDirtyStateChanged += dataGridViewCurrentCellDirtyStateChanged.Invoke;
+            m_dataGridView.CurrentCellDirtyStateChanged += dataGridViewCurrentCellDirtyStateChanged;
         }
 
         public void SetDataGridViewSelectionChanged(EventHandler dataGridViewSelectionChanged)
         {
-            m_dataGridView.SelectionChanged+= dataGridViewSelectionChanged.Invoke; 
+            m_dataGridView.SelectionChanged+= dataGridViewSelectionChanged;
         }
 
         private void m_dataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

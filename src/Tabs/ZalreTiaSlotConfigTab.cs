@@ -97,8 +97,8 @@ namespace pelnetec.Tabs
 
             // The grid exists only after InitializeComponent, so outside handlers can be attached
             // only from here on.
-            m_dgvSlotsConfig.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewCellChanged);
-            m_dgvSlotsConfig.SelectionChanged += new EventHandler(dataGridViewSelectionChanged);
+            m_dgvSlotsConfig.CellValueChanged += dataGridViewCellChanged;
+            m_dgvSlotsConfig.SelectionChanged += dataGridViewSelectionChanged;
         }
 
         /// <summary>
@@ -336,8 +336,8 @@ namespace pelnetec.Tabs
                 m_tooltip.Show(
                     Resources.SlotNotUsed,
                     m_dgvSlotsConfig,
-                    sizeRect.X + (int)(m_dgvSlotsConfig.CurrentCell.Size.Width / 2),
-                    sizeRect.Y + (int)(m_dgvSlotsConfig.CurrentCell.Size.Height / 2),
+                    sizeRect.X + m_dgvSlotsConfig.CurrentCell.Size.Width / 2,
+                    sizeRect.Y + m_dgvSlotsConfig.CurrentCell.Size.Height / 2,
                     1000);
             }
 
@@ -402,8 +402,7 @@ namespace pelnetec.Tabs
                         // the base address instead.
                         if (oldValue == "Not used")
                         {
-                            Data.CySlotConfiguration tmpSlot = new Data.CySlotConfiguration((byte)cell.RowIndex);
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex] = tmpSlot;
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex] = new CySlotConfiguration((byte)cell.RowIndex);
 
                             if (cell.RowIndex == 0)
                             {
@@ -544,9 +543,9 @@ namespace pelnetec.Tabs
                     string pathToFile = string.Empty;
                     // Whether a memory mode is supported depends on the part, the data lines and
                     // memory mapping together, so all three are read from the row.
-                    DataGridViewCell partNumberCell = (DataGridViewCell)cells["PartNumber"];
-                    DataGridViewCell dataSelectCell = (DataGridViewCell)cells["DataSelect"];
-                    DataGridViewCell memoryMappedCell = (DataGridViewCell)cells["MemoryMapped"];
+                    DataGridViewCell partNumberCell = cells["PartNumber"];
+                    DataGridViewCell dataSelectCell = cells["DataSelect"];
+                    DataGridViewCell memoryMappedCell = cells["MemoryMapped"];
                     
                     // for pathToFile we pass current value of "PartNumber" cell
                     m_parameters.GetPathToMemory(partNumberCell.Value.ToString(), out pathToFile);
@@ -595,14 +594,14 @@ namespace pelnetec.Tabs
             // not marked as held in flash.
             if (cellPartNumber.Value.ToString() != "Auto_detect_SFDP" &&
                 cellPartNumber.Value.ToString() != "Not used" &&
-                !(bool)((DataGridViewCheckBoxCell)cellConfigDataInFlash).Value)
+                !(bool)cellConfigDataInFlash.Value)
             {
                 m_dgvSlotsConfig.ShowCellToolTips = false;
                 m_tooltip.Show(
                     Resources.ToolTipDataInFlash,
                     m_dgvSlotsConfig,
-                    sizeRect.X + (int)(cellConfigDataInFlash.Size.Width / 2),
-                    sizeRect.Y + (int)(cellConfigDataInFlash.Size.Height / 2),
+                    sizeRect.X + cellConfigDataInFlash.Size.Width / 2,
+                    sizeRect.Y + cellConfigDataInFlash.Size.Height / 2,
                     3000);
             }
 

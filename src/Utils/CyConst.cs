@@ -104,11 +104,10 @@ namespace pelnetec.Utils
         public const int C_TIME_MULTIPLIER                   = 32;
         
         /// <summary>
-        /// The empty-string concatenation leaves " (ms)" with its leading space, so it can be
-        /// appended straight after a value.
+        /// Unit suffixes with their leading space, so they can be appended straight after a value.
         /// </summary>
-        public const string ERROR_MESSAGE_MS_UNITS           = "" +  " (ms)" ;
-        public const string ERROR_MESSAGE_US_UNITS           = "" +  " (us)";
+        public const string ERROR_MESSAGE_MS_UNITS           = " (ms)";
+        public const string ERROR_MESSAGE_US_UNITS           = " (us)";
 
         public static Dictionary<string, string> COLUMN_DISPLAY_NAME = new Dictionary<string, string>
         {  

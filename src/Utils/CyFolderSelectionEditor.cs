@@ -18,19 +18,19 @@ namespace pelnetec.Utils
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
             // Create folder selection dialog
-            CyFolderSelectDialog filePcg = new CyFolderSelectDialog();
+            CyFolderSelectDialog dialog = new CyFolderSelectDialog();
 
             if (value != null)
             {
                 // Set initial directory to the folder the property holds, or to the user folder
                 // while it holds none
-                filePcg.InitialDirectory = value.ToString() == string.Empty ? CyPathUtil.USER_FOLDER : value.ToString();
+                dialog.InitialDirectory = value.ToString() == string.Empty ? CyPathUtil.USER_FOLDER : value.ToString();
             }
 
             // Show folder selection dialog
-            if (filePcg.Show())
+            if (dialog.Show())
             {
-                return filePcg.FileName;
+                return dialog.FileName;
             }
 
             // On cancel the original value is returned, so the grid records no change.

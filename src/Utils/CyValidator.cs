@@ -78,7 +78,7 @@ namespace pelnetec.Utils
             var startAddress = parameters.StartAddress;
             var endAddress = parameters.EndAddress;
 
-            var rg = new CyRange(0, 0);
+            CyRange rg;
 
             // The range comes from the addresses stored in the slot, not from textValue, which is
             // only checked for hex syntax above.
@@ -112,7 +112,7 @@ namespace pelnetec.Utils
 
             // The size must be at least 64 KB and a power of two; for example 0x10000..0x1FFFF
             // gives 65536, log 16, range 65536, so it passes.
-            uint size = CyParameters.GetSize((uint)rg.Min, (uint)rg.Max);
+            uint size = CyParameters.GetSize(rg.Min, rg.Max);
             if (size < 65536u)
             {
                 errorMessage = Resources.SlotMemorySizeErr;
@@ -129,13 +129,13 @@ namespace pelnetec.Utils
             }
             // The start must be aligned to the size, e.g. a 128 KB slot may start at 0x20000 but
             // not at 0x10000.
-            if (((uint)rg.Min) % range != 0)
+            if (rg.Min % range != 0)
             {
                 errorMessage = Resources.StartAddressMultiplicity;
                 return false;
             }
 
-            var r = new CyRange(0, 0);
+            CyRange r;
 
             // Only slots 0 to 3 are checked, so Slots must hold at least four entries; the paired
             // slot and unmapped slots are skipped.
@@ -220,7 +220,7 @@ namespace pelnetec.Utils
                 // Only the final character is removed, whatever position the caret was at when
                 // typing.
                 txt = txt.Substring(0, Math.Max(txt.Length - 1, 0));
-                m_toolTip.Show(tooltip, (IWin32Window)tb.Parent, 0, -30, 1000);
+                m_toolTip.Show(tooltip, tb.Parent, 0, -30, 1000);
             }
             tb.Text = txt;
             // Reassigning Text moves the caret, so the saved position is put back.
@@ -237,7 +237,7 @@ namespace pelnetec.Utils
             if (!mask.IsMatch(txt) && !m_naMask.IsMatch(txt))
             {
                 txt = txt.Substring(0, Math.Max(txt.Length - 1, 0));
-                m_toolTip.Show(tooltip + " or NA", (IWin32Window)tb.Parent, 0, -30, 1000);
+                m_toolTip.Show(tooltip + " or NA", tb.Parent, 0, -30, 1000);
             }
             if (txt.ToUpper() == "NA")
             {
