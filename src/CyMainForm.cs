@@ -289,7 +289,7 @@ namespace pelnetec
             // value yet.
             if (m_cbDevicePartNumber.SelectedValue.ToString() != "")
             {
-                var devicePath = Path.Combine("devices", m_cbDevicePartNumber.SelectedValue.ToString() + ".xml");
+                var devicePath = Path.Combine(CyConst.C_CY_DEVICES_FOLDER, m_cbDevicePartNumber.SelectedValue.ToString() + ".xml");
                 m_parameters.SlotsConfiguration.DevicePath = devicePath;
                 ReadDevice(devicePath);
                 // Sizes and addresses depend on the device, so they are reset and the slot tab is
@@ -318,7 +318,7 @@ namespace pelnetec
             // Only the file name of the stored path is kept; the device is always read from the
             // devices folder, whatever directory the project recorded.
             m_parameters.Device = CySerializer.DeserializeFromFile<CyDevice>(Path.Combine(CyPathUtil.CY_DEVICES_FOLDER, Path.GetFileName(fileName)),
-                CyPathUtil.GetXMLSchemaFilePath("xsdDevice.xsd"), out err, out errMsg);
+                CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_DEVICE_FILE), out err, out errMsg);
             CyDialogs.ShowStatus(err, errMsg);
         }
 
@@ -384,7 +384,7 @@ namespace pelnetec
                 p.StartInfo.CreateNoWindow = true;
                 // Both paths are quoted so that spaces in them reach the generator as a single
                 // argument.
-                p.StartInfo.Arguments = $"--generate \"{m_parameters.ZalretiaFile}\" --output \"{m_parameters.AppConfiguration.OutputFolder}\"";
+                p.StartInfo.Arguments = string.Format(CyConst.CMD, m_parameters.ZalretiaFile, m_parameters.AppConfiguration.OutputFolder);
                 p.Start();
                 // Standard output is read to the end before WaitForExit; waiting first can block when
                 // the generator fills the output pipe.
@@ -441,7 +441,7 @@ namespace pelnetec
                 MessageBox.Show(
                     string.Format(Resources.MemoryNotFoundFMT, string.IsNullOrEmpty(memoryPath) ? partNumber : memoryPath), 
                     Resources.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                m_parameters.GetPathToMemory("Not used", out memoryPath);
+                m_parameters.GetPathToMemory(CyConst.C_CY_NOT_USED, out memoryPath);
                 m_parameters.SlotsConfiguration.Slots[slotId].ResetSlot();
                 m_parameters.ResetSizeAndAddresses();
             }

@@ -74,7 +74,7 @@ namespace pelnetec
             // 268435456. A value without the prefix loses its first two digits, and one wider than
             // 32 bits throws.
             return uint.Parse(
-                address.Substring("0x".Length),
+                address.Substring(CyConst.HEX_PREF.Length),
                 NumberStyles.HexNumber);
         }
 
@@ -115,7 +115,7 @@ namespace pelnetec
                 CyAppConfiguration result =
                     CySerializer.DeserializeFromFile<CyAppConfiguration>(
                     CyPathUtil.APP_CONFIG_FILE,
-                    CyPathUtil.GetXMLSchemaFilePath("xsd_app_configs.xsd"),
+                    CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_APP_CONFIG_FILE),
                     out statusCode,
                     out statusMessage);
                 // Status is shown even when deserialization succeeds, so warnings reach the user
@@ -199,31 +199,31 @@ namespace pelnetec
             // before the addresses are written.
             ReadMemories();
             // The slots are laid out back to back, so exactly four are required.
-            if (m_configurations.Slots.Count == 4)
+            if (m_configurations.Slots.Count == CyConst.C_NUMBER_OF_SLAVE_SLOT)
             {
                 uint startAddress = StartAddress;
                 uint endAddress = CalculateEndAddress(startAddress);
                 uint size = GetSize(startAddress, endAddress);
 
-                m_configurations.Slots[0].StartAddress = "0x" + startAddress.ToString("X");
-                m_configurations.Slots[0].EndAddress = "0x" + endAddress.ToString("X");
-                m_configurations.Slots[0].Size = "0x" + size.ToString("X");
+                m_configurations.Slots[0].StartAddress = CyConst.HEX_PREF + startAddress.ToString("X");
+                m_configurations.Slots[0].EndAddress = CyConst.HEX_PREF + endAddress.ToString("X");
+                m_configurations.Slots[0].Size = CyConst.HEX_PREF + size.ToString("X");
 
                 // Each slot starts one byte after the previous end, giving contiguous 64 KB
                 // windows: 0x10000000, 0x10010000, 0x10020000, 0x10030000.
-                for (byte i = 1; i < 4; ++i)
+                for (byte i = 1; i < CyConst.C_NUMBER_OF_SLAVE_SLOT; ++i)
                 {
                     startAddress = endAddress + 1;
                     endAddress = CalculateEndAddress(startAddress);
                     size = endAddress - startAddress + 1;
-                    m_configurations.Slots[i].StartAddress = "0x" + startAddress.ToString("X");
-                    m_configurations.Slots[i].EndAddress = "0x" + endAddress.ToString("X");
-                    m_configurations.Slots[i].Size = "0x" + size.ToString("X");
+                    m_configurations.Slots[i].StartAddress = CyConst.HEX_PREF + startAddress.ToString("X");
+                    m_configurations.Slots[i].EndAddress = CyConst.HEX_PREF + endAddress.ToString("X");
+                    m_configurations.Slots[i].Size = CyConst.HEX_PREF + size.ToString("X");
                 }
             }
             else
                 throw new ArgumentException(
-                    string.Format("The number of slots must be: {0}", 4),
+                    string.Format("The number of slots must be: {0}", CyConst.C_NUMBER_OF_SLAVE_SLOT),
                     "SlotConfigs.Count");
         }
 
@@ -240,7 +240,7 @@ namespace pelnetec
             // of the project file.
             ZalreTiaConfiguration result = CySerializer.DeserializeFromFile<ZalreTiaConfiguration>(
                 ZalretiaFile,
-                CyPathUtil.GetXMLSchemaFilePath("xsdConfig.xsd"),
+                CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_CY_SMIF_CONFIG_FILE),
                 out statusCode, out statusMessage);
             CyDialogs.ShowStatus(statusCode, statusMessage);
 
@@ -260,7 +260,7 @@ namespace pelnetec
                     // folder, so directories stored in the project are ignored.
                     Device = CySerializer.DeserializeFromFile<CyDevice>(
                         Path.Combine(CyPathUtil.CY_DEVICES_FOLDER, Path.GetFileName(result.DevicePath)),
-                        CyPathUtil.GetXMLSchemaFilePath("xsdDevice.xsd"),
+                        CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_DEVICE_FILE),
                         out statusCode,
                         out statusMessage);
                     CyDialogs.ShowStatus(statusCode, statusMessage);
@@ -302,8 +302,8 @@ namespace pelnetec
             // if that file exists.
             if (File.Exists(CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH))
             {
-                m_memoriesPathCollection.Add("Not used", CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH);
-                m_memoriesPathCollection.Add("Auto_detect_SFDP", CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH);
+                m_memoriesPathCollection.Add(CyConst.C_CY_NOT_USED, CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH);
+                m_memoriesPathCollection.Add(CyConst.C_CY_AUTO_DETECT_SFDP, CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH);
             }
             // The user folder is read last, so its files replace supported memories with the same
             // part number.
@@ -322,7 +322,7 @@ namespace pelnetec
             string memoryLocation;
             foreach (string memoryFilePath in memories)
             {
-                if (Path.GetExtension(memoryFilePath).Equals(".cymem", StringComparison.InvariantCultureIgnoreCase))
+                if (Path.GetExtension(memoryFilePath).Equals(CyConst.CYMEM_EXT, StringComparison.InvariantCultureIgnoreCase))
                 {
                     // Get the memory part number and add it to the list .
                     memoryPartNumber = Path.GetFileNameWithoutExtension(memoryFilePath);
@@ -352,21 +352,21 @@ namespace pelnetec
                 return true;
             // Slot references are decimal index strings, with "None" meaning unpaired. Any other
             // non-numeric value throws here.
-            int prevPairToInt = prevPair != "None" ? Convert.ToInt32(prevPair) : -1;
+            int prevPairToInt = prevPair != CyConst.C_DUAL_QUAD_NONE ? Convert.ToInt32(prevPair) : -1;
 
-            if (newPair == "None")
+            if (newPair == CyConst.C_DUAL_QUAD_NONE)
             {
                 // remove pair
-                if (prevPair != "None")
-                    m_configurations.Slots[prevPairToInt].DualQuad = "None";
-                m_configurations.Slots[currentSlot].DualQuad = "None";
+                if (prevPair != CyConst.C_DUAL_QUAD_NONE)
+                    m_configurations.Slots[prevPairToInt].DualQuad = CyConst.C_DUAL_QUAD_NONE;
+                m_configurations.Slots[currentSlot].DualQuad = CyConst.C_DUAL_QUAD_NONE;
                 return true;
             }
 
             int newPairToInt = Convert.ToInt32(newPair);
             // This index is used before the range check further down, so an out-of-range newPair
             // throws here rather than returning false.
-            if (m_configurations.Slots[newPairToInt].DualQuad != "None")
+            if (m_configurations.Slots[newPairToInt].DualQuad != CyConst.C_DUAL_QUAD_NONE)
             {
                 // This slot is already paired with other one.
                 DialogResult result = MessageBox.Show(
@@ -406,12 +406,12 @@ namespace pelnetec
 
                 // Unpairs the slot that was paired with the target, so no slot is left pointing at
                 // a partner that no longer points back.
-                m_configurations.Slots[intPrevPairOfPairSlot].DualQuad = "None";
+                m_configurations.Slots[intPrevPairOfPairSlot].DualQuad = CyConst.C_DUAL_QUAD_NONE;
             }
 
             // Update the old paired slot to None.
-            if (prevPair != "None")
-                m_configurations.Slots[prevPairToInt].DualQuad = "None";
+            if (prevPair != CyConst.C_DUAL_QUAD_NONE)
+                m_configurations.Slots[prevPairToInt].DualQuad = CyConst.C_DUAL_QUAD_NONE;
 
             // Do the actually pair.
             m_configurations.Slots[newPairToInt].Assign(m_configurations.Slots[currentSlot]);
@@ -429,7 +429,7 @@ namespace pelnetec
         internal void SyncPairedSlots(int currentSlot)
         {
             // Synchronize all paired slots!
-            if (m_configurations.Slots[currentSlot].DualQuad == "None")
+            if (m_configurations.Slots[currentSlot].DualQuad == CyConst.C_DUAL_QUAD_NONE)
             {
                 // Even an unpaired slot may be referenced by another slot; only the first slot
                 // found that refers to it is updated.
@@ -591,9 +591,9 @@ namespace pelnetec
             switch (memory)
             {
                 // These names all map to the default memory and do not require the file to exist.
-                case "Auto_detect_SFDP":
-                case "Not used":
-                case "default_memory.xml":
+                case CyConst.C_CY_AUTO_DETECT_SFDP:
+                case CyConst.C_CY_NOT_USED:
+                case CyConst.DEFAULT_MEMORY_FILE:
                     path = CyPathUtil.CY_DEFAULT_MEMORY_FILE_PATH;
                     return true;
             }
@@ -612,7 +612,7 @@ namespace pelnetec
                 if (Path.GetFileName(m_memoriesPathCollection[memory]) == m_memoriesPathCollection[memory])
                     path = Path.Combine(
                         CyPathUtil.CY_SUPPORTED_MEMORY_FOLDER,
-                        m_memoriesPathCollection[memory] + ".cymem");
+                        m_memoriesPathCollection[memory] + CyConst.CYMEM_EXT);
                 else
                     // User defined memory only with a different path from the memory name.
                     path = m_memoriesPathCollection[memory];
@@ -669,14 +669,14 @@ namespace pelnetec
             CyMemoryConfiguration result =
                 CySerializer.DeserializeFromFile<CyMemoryConfiguration>(
                 selectedMemoryConfigsPath,
-                CyPathUtil.GetXMLSchemaFilePath("xsdMemory.xsd"),
+                CyPathUtil.GetXMLSchemaFilePath(CyConst.XML_SCHEMA_MEMORY_FILE),
                 out statusCode,
                 out statusMessage);
             CyDialogs.ShowStatus(statusCode, statusMessage);
 
             // Memory does not exist => create new one.
             if (result == null)
-                result = new CyMemoryConfiguration("default_memory", true);
+                result = new CyMemoryConfiguration(CyConst.C_CY_DEFAULT_MEMORY, true);
 
             return result;
         }
@@ -691,7 +691,7 @@ namespace pelnetec
             // Always exactly 4 memories.
             m_memoryList = new List<CyMemoryConfiguration>();
             // Assumes at least four slots; fewer throws here.
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < CyConst.C_NUMBER_OF_SLAVE_SLOT; ++i)
             {
                 CySlotConfiguration config = SlotsConfiguration.Slots[i];
 

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using pelnetec.Utils;
 
 namespace pelnetec
 {
@@ -20,11 +21,11 @@ namespace pelnetec
             {
                 // Only the exact form "-input <path>" is accepted; the switch is matched without
                 // regard to case.
-                if ( args.Length != 2 || !string.Equals(args[0], "-input", StringComparison.OrdinalIgnoreCase))
+                if ( args.Length != CyConst.INPUT_ARGS_LEN || !string.Equals(args[CyConst.INPUT_KEY_INDEX], CyConst.INPUT_KEY, StringComparison.OrdinalIgnoreCase))
                 {
                     throw new Exception("expected APP call: SMIFConfigurationTool.exe -input <path to *.zalretia>");
                 }
-                path = args[1];
+                path = args[CyConst.INPUT_FILE_INDEX];
             }
 
 

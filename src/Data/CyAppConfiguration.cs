@@ -18,31 +18,31 @@ namespace pelnetec.Data
         /// <summary>
         /// Path to *.zalretia file.
         /// </summary>
-        [DisplayName("Default *.zalretia file")]
+        [DisplayName(CyConst.C_ZALRETIA_FILE)]
         [Editor(typeof(CyFileLocationEditor), typeof(UITypeEditor))]
-        [Description("This *.zalretia file will be loaded as a default project file.")]
+        [Description(CyConst.C_DESCRIPTION_ZALRETIA_FILE)]
         [System.Xml.Serialization.XmlElement("ZalretiaFile")]
-        [Category("Files")]
+        [Category(CyConst.CATEGORY_FILES)]
         public string ZalretiaFile { get; set; }
 
         /// <summary>
         /// Folder to save output *.c and *.h files.
         /// </summary>
         [System.Xml.Serialization.XmlElement("OutputFolder")]
-        [DisplayName("Output folder")]
-        [Description("Generated files will be put in this folder.")]
-        [Category("Folders")]
+        [DisplayName(CyConst.C_OUTPUT_FOLDER)]
+        [Description(CyConst.C_DESCRIPTION_OUTPUT_FOLDER)]
+        [Category(CyConst.CATEGORY_FOLDERS)]
         [Editor(typeof(CyFolderSelectionEditor), typeof(UITypeEditor))]
         public string OutputFolder { get; set; }
 
         /// <summary>
         /// Folder with user memories.
         /// </summary>
-        [Category("Folders")]
-        [Description("Memories from this folder will be added to the list of memories in the application.")]
+        [Category(CyConst.CATEGORY_FOLDERS)]
+        [Description(CyConst.C_DESCRIPTION_MEMORY_FOLDERS)]
         [System.Xml.Serialization.XmlElement("MemoryFolder")]
         [Editor(typeof(CyFolderSelectionEditor), typeof(UITypeEditor))]
-        [DisplayName("User memory folder")]
+        [DisplayName(CyConst.C_MEMORY_FOLDERS)]
         public string MemoryFolder { get; set; }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace pelnetec.Data
             CommandNumber = "0x00";            
             CmdWidth = ZalreTiaTxfrWidthEnum.CY_SMIF_WIDTH_SINGLE;
             AddrWidth = ZalreTiaTxfrWidthEnum.CY_SMIF_WIDTH_SINGLE;
-            Mode = "0xFFFFFFFF";
+            Mode = CyConst.FFFFFFFF;
             ModeWidth = ZalreTiaTxfrWidthEnum.CY_SMIF_WIDTH_SINGLE;
             DummyCycles = "8";
             DataWidth = ZalreTiaTxfrWidthEnum.CY_SMIF_WIDTH_SINGLE;
@@ -164,10 +164,10 @@ namespace pelnetec.Data
         /// </summary>
         public void ResetSlot()
         {
-            PartNumber = "Not used";
+            PartNumber = CyConst.C_CY_NOT_USED;
             MemoryMapped = false;
             // "None" is the marker for an unpaired slot used by PairSlots and SyncPairedSlots.
-            DualQuad = "None";              // Not used.
+            DualQuad = CyConst.C_DUAL_QUAD_NONE;              // Not used.
             WriteEnable = false;
             Encrypt = false;
             DataSelect = ZalreTiaDataSelectEnum.SPI_MOSI_MISO_DATA_0_1;
@@ -216,7 +216,7 @@ namespace pelnetec.Data
         {
             // Clears first so that calling this again never leaves more than four slots.
             Slots.Clear();
-            for (byte i = 0; i < 4; ++i)
+            for (byte i = 0; i < CyConst.C_NUMBER_OF_SLAVE_SLOT; ++i)
             {
                 Slots.Add(new CySlotConfiguration(i));
             }
@@ -278,7 +278,7 @@ namespace pelnetec.Data
         /// <summary>
         /// Creates new cymem with default values but no-comand initilaization.
         /// </summary>
-        public CyMemoryConfiguration() : this("NEW_MEMORY", false)
+        public CyMemoryConfiguration() : this(CyConst.C_CY_NEW_MEMORY, false)
         {
             
         }
@@ -287,7 +287,7 @@ namespace pelnetec.Data
         /// Creates new configuration with part number "NEW_MEMORY".
         /// </summary>
         /// <param name="initCommand">If true the memory will be init with command.</param>
-        public CyMemoryConfiguration(bool initCommand) : this("NEW_MEMORY", initCommand) { }
+        public CyMemoryConfiguration(bool initCommand) : this(CyConst.C_CY_NEW_MEMORY, initCommand) { }
 
         /// <summary>
         /// Creates new cymem with inputed part number and default values.

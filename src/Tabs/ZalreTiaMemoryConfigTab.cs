@@ -84,7 +84,7 @@ namespace pelnetec.Tabs
         {
             // Placeholder configuration for the parameterless constructor; the other constructor
             // replaces it right away.
-            MemoryConfiguration = new CyMemoryConfiguration("NEW_MEMORY", true);
+            MemoryConfiguration = new CyMemoryConfiguration(CyConst.C_CY_NEW_MEMORY, true);
         }
 
         /// <summary>
@@ -152,9 +152,9 @@ namespace pelnetec.Tabs
 
             m_columnCommandNumber = new DataGridViewTextBoxColumn
             {
-                HeaderText = CyConst.CMD_PARAM["commandNumber"],
-                DataPropertyName = "commandNumber",
-                Name = "commandNumber",
+                HeaderText = CyConst.CMD_PARAM[CyConst.CMD_PARAM_NUMBER],
+                DataPropertyName = CyConst.CMD_PARAM_NUMBER,
+                Name = CyConst.CMD_PARAM_NUMBER,
                 ToolTipText = Resources.ToolTipTextCommandNumber,
                 MinimumWidth = 60
             };
@@ -164,9 +164,9 @@ namespace pelnetec.Tabs
 
             m_columnMode = new DataGridViewTextBoxColumn
             {
-                HeaderText = CyConst.CMD_PARAM["mode"],
-                DataPropertyName = "mode",
-                Name = "mode",
+                HeaderText = CyConst.CMD_PARAM[CyConst.CMD_PARAM_MODE],
+                DataPropertyName = CyConst.CMD_PARAM_MODE,
+                Name = CyConst.CMD_PARAM_MODE,
                 ToolTipText = Resources.ToolTipTextMode,
                 MinimumWidth = 60
             };
@@ -175,9 +175,9 @@ namespace pelnetec.Tabs
 
             m_columnDummyCycles = new DataGridViewTextBoxColumn
             {
-                HeaderText = CyConst.CMD_PARAM["dummyCycles"],
-                DataPropertyName = "dummyCycles",
-                Name = "dummyCycles",
+                HeaderText = CyConst.CMD_PARAM[CyConst.CMD_PARAM_DUMMY_CYCLES],
+                DataPropertyName = CyConst.CMD_PARAM_DUMMY_CYCLES,
+                Name = CyConst.CMD_PARAM_DUMMY_CYCLES,
                 ToolTipText = Resources.ToolTipTextDummyCycles,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells,
                 MinimumWidth = 60
@@ -406,7 +406,7 @@ namespace pelnetec.Tabs
             else if (!CyValidator.IntValidate(CyConst.R_ERASE_TIME_DISPLAYED_NAME,
                                               GetCorrectTime(m_tbEraseTime.Text, m_cbEraseTime),
                                               CyConst.R_ERASE_TIME_RANGE,
-                                              " (ms)",
+                                              CyConst.ERROR_MESSAGE_MS_UNITS,
                                               out msg))
             {
                 m_errorProvider.SetIconAlignment(m_tbEraseTime, ErrorIconAlignment.MiddleLeft);
@@ -424,7 +424,7 @@ namespace pelnetec.Tabs
             else if (!CyValidator.IntValidate(CyConst.R_CHIP_ERASE_TIME_DISPLAYED_NAME,
                                               GetCorrectTime(m_tbChipEraseTime.Text, m_cbChipEraseTime),
                                               CyConst.R_CHIP_ERASE_TIME_RANGE,
-                                              " (ms)",
+                                              CyConst.ERROR_MESSAGE_MS_UNITS,
                                               out msg))
             {
                 m_errorProvider.SetIconAlignment(m_tbChipEraseTime, ErrorIconAlignment.MiddleLeft);
@@ -442,7 +442,7 @@ namespace pelnetec.Tabs
             else if (!CyValidator.IntValidateFromString(CyConst.R_PROGRAM_TIME_DISPLAYED_NAME,
                                               m_tbProgramTime.Text,
                                               CyConst.R_PROGRAM_TIME_RANGE,
-                                              " (us)",
+                                              CyConst.ERROR_MESSAGE_US_UNITS,
                                               out msg))
             {
                 m_errorProvider.SetIconAlignment(m_tbProgramTime, ErrorIconAlignment.MiddleLeft);
@@ -520,28 +520,28 @@ namespace pelnetec.Tabs
 
             switch (cell.OwningColumn.DataPropertyName)
             {
-                case "commandNumber":
+                case CyConst.CMD_PARAM_NUMBER:
                     res = CyValidator.HexValidate(CyConst.CMD_PARAM[cell.OwningColumn.DataPropertyName],
                                                   value, CyConst.R_COMMAND_NUMBER_RANGE, out errorText);
                     break;
 
-                case "mode":
+                case CyConst.CMD_PARAM_MODE:
                     res = CyValidator.HexValidate(CyConst.CMD_PARAM[cell.OwningColumn.DataPropertyName],
                                                   value, CyConst.R_COMMAND_MODE_RANGE, out errorText);
                     // "NA" stands for the default value (see CellFormatting), so a failed hex
                     // check is accepted for it.
-                    if (!res && value == "NA")
+                    if (!res && value == CyConst.NA)
                     {
                         res = true;
                         errorText = string.Empty;
                     }
                     break;
 
-                case "dummyCycles":
+                case CyConst.CMD_PARAM_DUMMY_CYCLES:
                     res = CyValidator.IntValidateFromString(CyConst.CMD_PARAM[cell.OwningColumn.DataPropertyName],
                                                   value, CyConst.R_COMMAND_DUMMY_CYCLE_RANGE, string.Empty, out errorText);
                     // Same rule as for mode: a default given as "NA" is not an error.
-                    if (!res && value == "NA")
+                    if (!res && value == CyConst.NA)
                     {
                         res = true;
                         errorText = string.Empty;
@@ -566,28 +566,28 @@ namespace pelnetec.Tabs
             {
                 var rowCells = m_dataGridView.Rows[i].Cells;
 
-                errorText = CellValidating(rowCells["commandNumber"],
-                                       rowCells["commandNumber"].EditedFormattedValue.ToString());
+                errorText = CellValidating(rowCells[CyConst.CMD_PARAM_NUMBER],
+                                       rowCells[CyConst.CMD_PARAM_NUMBER].EditedFormattedValue.ToString());
                 if (!string.IsNullOrEmpty(errorText))
                 {
                     regMsgs.Add(errorText);
                 }
 
-                errorText = CellValidating(rowCells["mode"],
-                                       rowCells["mode"].EditedFormattedValue.ToString());
+                errorText = CellValidating(rowCells[CyConst.CMD_PARAM_MODE],
+                                       rowCells[CyConst.CMD_PARAM_MODE].EditedFormattedValue.ToString());
                 if (!string.IsNullOrEmpty(errorText))
                 {
                     regMsgs.Add(errorText);
                 }
 
-                errorText = CellValidating(rowCells["dummyCycles"],
-                                       rowCells["dummyCycles"].EditedFormattedValue.ToString());
+                errorText = CellValidating(rowCells[CyConst.CMD_PARAM_DUMMY_CYCLES],
+                                       rowCells[CyConst.CMD_PARAM_DUMMY_CYCLES].EditedFormattedValue.ToString());
                 if (!string.IsNullOrEmpty(errorText))
                 {
                     regMsgs.Add(errorText);
                 }
 
-                m_dataGridView.UpdateCellErrorText(rowCells["commandNumber"].ColumnIndex, i);
+                m_dataGridView.UpdateCellErrorText(rowCells[CyConst.CMD_PARAM_NUMBER].ColumnIndex, i);
             }
 
             return regMsgs;
@@ -602,14 +602,14 @@ namespace pelnetec.Tabs
             var name = string.Empty;
             switch (m_dataGridView.Columns[e.ColumnIndex].Name)
             {
-                case "mode":
+                case CyConst.CMD_PARAM_MODE:
                     name = m_dataGridView.Columns[e.ColumnIndex].Name;
                     // No anchors, so any value containing 0xFFFFFFFF after upper-casing is shown
                     // as NA.
-                    regEx = new Regex("0xFFFFFFFF".ToUpper());
+                    regEx = new Regex(CyConst.FFFFFFFF.ToUpper());
                     break;
 
-                case "dummyCycles":
+                case CyConst.CMD_PARAM_DUMMY_CYCLES:
                     name = m_dataGridView.Columns[e.ColumnIndex].Name;
                     // A dummy-cycle value of "0" or "00" is shown as NA.
                     regEx = new Regex("^0{1,2}$");
@@ -627,7 +627,7 @@ namespace pelnetec.Tabs
                 {
                     if (regEx.IsMatch(value.ToUpper()))
                     {
-                        e.Value = "NA";
+                        e.Value = CyConst.NA;
                         e.FormattingApplied = true;
                     }
                 }
@@ -699,17 +699,17 @@ namespace pelnetec.Tabs
             e.Control.TextChanged -= CyValidator.IntInputValidate;
             e.Control.TextChanged -= CyValidator.IntNAInputValidate;
 
-            if (cell.OwningColumn.Name == "commandNumber")
+            if (cell.OwningColumn.Name == CyConst.CMD_PARAM_NUMBER)
             {
                 e.Control.TextChanged += CyValidator.HexInputValidate;
             }
 
-            if (cell.OwningColumn.Name == "mode")
+            if (cell.OwningColumn.Name == CyConst.CMD_PARAM_MODE)
             {
                 e.Control.TextChanged += CyValidator.HexNAInputValidate;
             }
 
-            if (cell.OwningColumn.Name == "dummyCycles")
+            if (cell.OwningColumn.Name == CyConst.CMD_PARAM_DUMMY_CYCLES)
             {
                 e.Control.TextChanged += CyValidator.IntNAInputValidate;
             }
@@ -952,7 +952,7 @@ namespace pelnetec.Tabs
                     }
                     else
                     {
-                        partNumber = "Not used";
+                        partNumber = CyConst.C_CY_NOT_USED;
                     }
                 }
             }

@@ -158,7 +158,7 @@ namespace pelnetec.Tabs
         private void DrawCells()
         {
             // The grid always has exactly four slot rows, 0 to 3.
-            for (int row = 0; row < 4; row++)
+            for (int row = 0; row < CyConst.C_NUMBER_OF_SLAVE_SLOT; row++)
             {
                 DataGridViewCell cellPartNumber = m_dgvSlotsConfig.Rows[row].Cells["PartNumber"];
                 DataGridViewCell cellMemoryMapped = m_dgvSlotsConfig.Rows[row].Cells["MemoryMapped"];
@@ -179,8 +179,8 @@ namespace pelnetec.Tabs
         {
             // "Not used" locks almost every cell of the row; "Auto_detect_SFDP" additionally locks
             // ConfigDataInFlash.
-            bool isCellEmpty = (memory.Value.ToString() == "Not used");
-            bool isCellAutoDetect = (memory.Value.ToString() == "Auto_detect_SFDP");
+            bool isCellEmpty = (memory.Value.ToString() == CyConst.C_CY_NOT_USED);
+            bool isCellAutoDetect = (memory.Value.ToString() == CyConst.C_CY_AUTO_DETECT_SFDP);
 
             switch (cell.OwningColumn.DataPropertyName)
             {
@@ -252,8 +252,8 @@ namespace pelnetec.Tabs
                         // The pairing list holds "None" plus every slot except the one being
                         // edited, so a slot cannot pair with itself. For row 2 this gives None, 0,
                         // 1, 3.
-                        BindingSource b = new BindingSource() { "None" };
-                        for (byte i = 0; i < 4; i++)
+                        BindingSource b = new BindingSource() { CyConst.C_DUAL_QUAD_NONE };
+                        for (byte i = 0; i < CyConst.C_NUMBER_OF_SLAVE_SLOT; i++)
                         {
                             if (i != currentView.CurrentRow.Index)
                             {
@@ -330,7 +330,7 @@ namespace pelnetec.Tabs
             Rectangle sizeRect = m_dgvSlotsConfig.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
 
             // Disables default tooltip.  Displays notice for ReadOnly cells
-            if (cellPartNumber.Value.ToString() == "Not used")
+            if (cellPartNumber.Value.ToString() == CyConst.C_CY_NOT_USED)
             {
                 m_dgvSlotsConfig.ShowCellToolTips = false;
                 m_tooltip.Show(
@@ -400,7 +400,7 @@ namespace pelnetec.Tabs
                         // places its start address right after the previous slot's end. With a
                         // previous end of 0x18FFFFFF the new start is 0x19000000. Slot 0 starts at
                         // the base address instead.
-                        if (oldValue == "Not used")
+                        if (oldValue == CyConst.C_CY_NOT_USED)
                         {
                             m_parameters.SlotsConfiguration.Slots[cell.RowIndex] = new CySlotConfiguration((byte)cell.RowIndex);
 
@@ -412,16 +412,16 @@ namespace pelnetec.Tabs
                             {
                                 // The stored text carries a "0x" prefix that must be removed
                                 // before hex parsing.
-                                start = uint.Parse(m_parameters.SlotsConfiguration.Slots[cell.RowIndex - 1].EndAddress.Substring("0x".Length), NumberStyles.HexNumber, CultureInfo.CurrentCulture) + 1;
+                                start = uint.Parse(m_parameters.SlotsConfiguration.Slots[cell.RowIndex - 1].EndAddress.Substring(CyConst.HEX_PREF.Length), NumberStyles.HexNumber, CultureInfo.CurrentCulture) + 1;
                             }
 
                             end = m_parameters.CalculateEndAddress(start);
                             size = CyParameters.GetSize(start, end);
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = "0x" + start.ToString("X");
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = "0x" + end.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = CyConst.HEX_PREF + start.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = CyConst.HEX_PREF + end.ToString("X");
                             // Addresses and size are always stored as "0x"-prefixed upper-case hex
                             // text.
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = "0x" + size.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = CyConst.HEX_PREF + size.ToString("X");
 
                             // Reload control because changed StartAddress and EndAddress.
                             ReloadData();
@@ -429,7 +429,7 @@ namespace pelnetec.Tabs
 
                         // Auto detection keeps configuration data out of flash, matching that
                         // cell's lock.
-                        if (value == "Auto_detect_SFDP")
+                        if (value == CyConst.C_CY_AUTO_DETECT_SFDP)
                         {
                             // Set to default on selection "Auto_detect_SFDP" in memory
                             m_parameters.SlotsConfiguration.Slots[cell.RowIndex].ConfigDataInFlash = false;
@@ -437,7 +437,7 @@ namespace pelnetec.Tabs
 
                         // An unused slot has its flags reset so the locked cells show cleared
                         // values.
-                        if ((value == "Not used") && (cell.RowIndex >= 0))
+                        if ((value == CyConst.C_CY_NOT_USED) && (cell.RowIndex >= 0))
                         {
                             // Set to default on selection "Not used" in memory
                             m_parameters.SlotsConfiguration.Slots[cell.RowIndex].MemoryMapped = false;
@@ -493,9 +493,9 @@ namespace pelnetec.Tabs
                         if (isHex)
                         {
                             end = start + size - 1;
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = "0x" + start.ToString("X");
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = "0x" + end.ToString("X");
-                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = "0x" + size.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress = CyConst.HEX_PREF + start.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].EndAddress = CyConst.HEX_PREF + end.ToString("X");
+                            m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size = CyConst.HEX_PREF + size.ToString("X");
 
                             // The reload shows the recalculated end address before the edit is
                             // committed.
@@ -592,8 +592,8 @@ namespace pelnetec.Tabs
 
             // The hint appears for three seconds only for a real part whose configuration data is
             // not marked as held in flash.
-            if (cellPartNumber.Value.ToString() != "Auto_detect_SFDP" &&
-                cellPartNumber.Value.ToString() != "Not used" &&
+            if (cellPartNumber.Value.ToString() != CyConst.C_CY_AUTO_DETECT_SFDP &&
+                cellPartNumber.Value.ToString() != CyConst.C_CY_NOT_USED &&
                 !(bool)cellConfigDataInFlash.Value)
             {
                 m_dgvSlotsConfig.ShowCellToolTips = false;
@@ -637,7 +637,7 @@ namespace pelnetec.Tabs
                 return errorList;
             }
 
-            for (int row = 0; row < 4; row++)
+            for (int row = 0; row < CyConst.C_NUMBER_OF_SLAVE_SLOT; row++)
             {
                 bool allCellsFound = true;
                 string[] dictKeys = new string[cellList.Keys.Count];
@@ -788,7 +788,7 @@ namespace pelnetec.Tabs
             m_columnDualQuad.Name = "DualQuad";
             m_columnDualQuad.ToolTipText = Resources.ToolTipTextDualQuad;
             m_columnDualQuad.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
-            m_columnDualQuad.DataSource = new BindingSource() { "None", "0", "1", "2", "3" };
+            m_columnDualQuad.DataSource = new BindingSource() { CyConst.C_DUAL_QUAD_NONE, "0", "1", "2", "3" };
 
             // Start address column
             m_columnStartAddress = new DataGridViewTextBoxColumn();

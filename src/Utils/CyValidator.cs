@@ -55,7 +55,7 @@ namespace pelnetec.Utils
             // When a slot is paired through DualQuad with another slot number, the lower of the
             // two numbers is the one whose mapping flag and addresses get checked, so both slots
             // of a pair check the same range.
-            if (parameters.SlotsConfiguration.Slots[slotNumber].DualQuad != "None" &&
+            if (parameters.SlotsConfiguration.Slots[slotNumber].DualQuad != CyConst.C_DUAL_QUAD_NONE &&
                 int.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].DualQuad, out checkedSlot))
             {
                 checkedSlot = Math.Min(slotNumber, checkedSlot);
@@ -93,14 +93,14 @@ namespace pelnetec.Utils
             if (startAddress > rg.Min || rg.Min > endAddress)
             {
                 errorMessage = string.Format(Resources.StartEndRangeErrorFMT, 
-                    "StartAddress", "0x" + rg.Min.ToString("X"), "0x" + rg.Max.ToString("X"));
+                    "StartAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                 return false;
             }
 
             if (startAddress > rg.Max || rg.Max > endAddress)
             {
                 errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                    "EndAddress", "0x" + rg.Min.ToString("X"), "0x" + rg.Max.ToString("X"));
+                    "EndAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                 return false;
             }
 
@@ -139,7 +139,7 @@ namespace pelnetec.Utils
 
             // Only slots 0 to 3 are checked, so Slots must hold at least four entries; the paired
             // slot and unmapped slots are skipped.
-            for (int otherSlot = 0; otherSlot < 4; otherSlot++)
+            for (int otherSlot = 0; otherSlot < CyConst.C_NUMBER_OF_SLAVE_SLOT; otherSlot++)
             {
                 if (otherSlot != checkedSlot &&
                     parameters.SlotsConfiguration.Slots[checkedSlot].DualQuad != otherSlot.ToString() &&
@@ -160,25 +160,25 @@ namespace pelnetec.Utils
                     if (r.Min <= rg.Min && rg.Min <= r.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "StartAddress", "0x" + r.Min.ToString("X"), "0x" + r.Max.ToString("X"));
+                            "StartAddress", CyConst.HEX_PREF + r.Min.ToString("X"), CyConst.HEX_PREF + r.Max.ToString("X"));
                         return false;
                     }
                     if (r.Min <= rg.Max && rg.Max <= r.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "EndAddress", "0x" + r.Min.ToString("X"), "0x" + r.Max.ToString("X"));
+                            "EndAddress", CyConst.HEX_PREF + r.Min.ToString("X"), CyConst.HEX_PREF + r.Max.ToString("X"));
                         return false;
                     }
                     if (rg.Min <= r.Min && r.Min <= rg.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "StartAddress", "0x" + rg.Min.ToString("X"), "0x" + rg.Max.ToString("X"));
+                            "StartAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                         return false;
                     }
                     if (rg.Min <= r.Max && r.Max <= rg.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "EndAddress", "0x" + rg.Min.ToString("X"), "0x" + rg.Max.ToString("X"));
+                            "EndAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                         return false;
                     }
                 }
@@ -239,9 +239,9 @@ namespace pelnetec.Utils
                 txt = txt.Substring(0, Math.Max(txt.Length - 1, 0));
                 m_toolTip.Show(tooltip + " or NA", tb.Parent, 0, -30, 1000);
             }
-            if (txt.ToUpper() == "NA")
+            if (txt.ToUpper() == CyConst.NA)
             {
-                txt = "NA"; //convert NA to upper case
+                txt = CyConst.NA; //convert NA to upper case
             }
             tb.Text = txt;
             tb.SelectionStart = selStart;
@@ -288,7 +288,7 @@ namespace pelnetec.Utils
             }
 
             // check hex string syntax
-            var index = textValue.IndexOf("0x");
+            var index = textValue.IndexOf(CyConst.HEX_PREF);
             if (index != 0)
             {
                 // The error texts returned here are format strings; callers fill in the parameter
@@ -321,12 +321,12 @@ namespace pelnetec.Utils
 
         public static bool IsWarning(int status)
         {
-            return status == 1;
+            return status == CyConst.WARNING;
         }
 
         public static bool IsOK(int status)
         {
-            return status == 0;
+            return status == CyConst.SUCCESS;
         }
 
         public static bool IsDirty(int status)
@@ -453,14 +453,14 @@ namespace pelnetec.Utils
 
             // After IsHexNumeric succeeds, both strings start with "0x", so dropping two
             // characters leaves only the hex digits.
-            if (!uint.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].StartAddress.Substring("0x".Length),
+            if (!uint.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].StartAddress.Substring(CyConst.HEX_PREF.Length),
                       System.Globalization.NumberStyles.HexNumber, CultureInfo.CurrentCulture, out minAddress))
             {
                 errorMessage = string.Format(Resources.NotHexErrorFmt, CyConst.COLUMN_DISPLAY_NAME["StartAddress"]);
                 return false;
             }
 
-            if (!uint.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].EndAddress.Substring("0x".Length),
+            if (!uint.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].EndAddress.Substring(CyConst.HEX_PREF.Length),
                 System.Globalization.NumberStyles.HexNumber, CultureInfo.CurrentCulture, out maxAddress))
             {
                 errorMessage = string.Format(Resources.NotHexErrorFmt, CyConst.COLUMN_DISPLAY_NAME["EndAddress"]);
