@@ -156,10 +156,10 @@ namespace pelnetec
             var curColumn = dataGridView.Columns[e.ColumnIndex];
 
             // Part number selected
-            if (curColumn.Name == "PartNumber")
+            if (curColumn.Name == CyConst.C_PART_NUMBER_NAME)
             {
                 // Checking if selected value is correct.
-                var partNumberCell = (DataGridViewComboBoxCell)dataGridView.Rows[e.RowIndex].Cells["PartNumber"];
+                var partNumberCell = (DataGridViewComboBoxCell)dataGridView.Rows[e.RowIndex].Cells[CyConst.C_PART_NUMBER_NAME];
                 // MemorySelect may return a part number other than the one picked, and that value
                 // then replaces the cell value.
                 var strvalue = partNumberCell.Value.ToString();

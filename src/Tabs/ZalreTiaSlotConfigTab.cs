@@ -122,7 +122,7 @@ namespace pelnetec.Tabs
                 // The part list is rebound before the slots so every part number held in a slot is
                 // a valid combo box item.
                 m_parameters = parameters;
-                DataGridViewComboBoxColumn cb = (DataGridViewComboBoxColumn)m_dgvSlotsConfig.Columns["PartNumber"];
+                DataGridViewComboBoxColumn cb = (DataGridViewComboBoxColumn)m_dgvSlotsConfig.Columns[CyConst.C_PART_NUMBER_NAME];
                 cb.DataSource = m_parameters.PartNumbersList;
                 // Mono sets only the column's template; the cells that exist get the list here.
                 foreach (DataGridViewRow row in m_dgvSlotsConfig.Rows)
@@ -160,8 +160,8 @@ namespace pelnetec.Tabs
             // The grid always has exactly four slot rows, 0 to 3.
             for (int row = 0; row < CyConst.C_NUMBER_OF_SLAVE_SLOT; row++)
             {
-                DataGridViewCell cellPartNumber = m_dgvSlotsConfig.Rows[row].Cells["PartNumber"];
-                DataGridViewCell cellMemoryMapped = m_dgvSlotsConfig.Rows[row].Cells["MemoryMapped"];
+                DataGridViewCell cellPartNumber = m_dgvSlotsConfig.Rows[row].Cells[CyConst.C_PART_NUMBER_NAME];
+                DataGridViewCell cellMemoryMapped = m_dgvSlotsConfig.Rows[row].Cells[CyConst.C_MEMORY_MAPPED_NAME];
                 for (int col = 0; col < m_dgvSlotsConfig.Rows[row].Cells.Count; col++)
                 {
                     SetReadOnlyCell(m_dgvSlotsConfig.Rows[row].Cells[col], cellPartNumber, cellMemoryMapped);
@@ -184,24 +184,24 @@ namespace pelnetec.Tabs
 
             switch (cell.OwningColumn.DataPropertyName)
             {
-                case "StartAddress":
-                case "Size":
+                case CyConst.C_START_ADDRESS_NAME:
+                case CyConst.C_SIZE_NAME:
                     // Start address and size can be edited only when the slot is memory mapped.
                     cell.ReadOnly = !((bool)memoryMapped.FormattedValue);
                     break;
-                case "PartNumber":
+                case CyConst.C_PART_NUMBER_NAME:
                     // The part number always stays editable, so an unused slot can be switched
                     // back on.
                     cell.ReadOnly = false;
                     cell.Style.BackColor = Color.White;
                     break;
-                case "ConfigDataInFlash":
+                case CyConst.C_DATA_IN_FLASH_NAME:
                     cell.ReadOnly = isCellEmpty || isCellAutoDetect;
                     break;
-                case "SlaveSlot":
+                case CyConst.C_SLAVE_SLOT_NAME:
                 // These columns are read-only at column level, so the row state leaves them
                 // unchanged.
-                case "EndAddress":
+                case CyConst.C_END_ADDRESS_NAME:
                     break;
                 default:
                     cell.ReadOnly = isCellEmpty;
@@ -243,7 +243,7 @@ namespace pelnetec.Tabs
                     ((ComboBox)e.Control).SelectionChangeCommitted += EditingControlChanged;
                 }
 
-                if (currentView.Columns[cb.ColumnIndex].Name == "DualQuad")
+                if (currentView.Columns[cb.ColumnIndex].Name == CyConst.C_DUAL_QUAD_NAME)
                 {
                     // For custom editing control and populate it
                     ComboBox combo = e.Control as ComboBox;
@@ -277,7 +277,7 @@ namespace pelnetec.Tabs
             DataGridViewTextBoxCell tb = currentView.CurrentCell as DataGridViewTextBoxCell;
             if (tb != null)
             {
-                if ((tb.OwningColumn.Name == "StartAddress") || (tb.OwningColumn.Name == "EndAddress"))
+                if ((tb.OwningColumn.Name == CyConst.C_START_ADDRESS_NAME) || (tb.OwningColumn.Name == CyConst.C_END_ADDRESS_NAME))
                 {
                     // If StartAddress or EndAddress set event handler fo validating
                     e.Control.TextChanged += (CyValidator.HexInputValidate);
@@ -326,7 +326,7 @@ namespace pelnetec.Tabs
                 return;
             }
 
-            DataGridViewCell cellPartNumber = m_dgvSlotsConfig.CurrentRow.Cells["PartNumber"];
+            DataGridViewCell cellPartNumber = m_dgvSlotsConfig.CurrentRow.Cells[CyConst.C_PART_NUMBER_NAME];
             Rectangle sizeRect = m_dgvSlotsConfig.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
 
             // Disables default tooltip.  Displays notice for ReadOnly cells
@@ -381,7 +381,7 @@ namespace pelnetec.Tabs
 
                 switch (cell.OwningColumn.DataPropertyName)
                 {
-                    case "DualQuad":
+                    case CyConst.C_DUAL_QUAD_NAME:
                         // PairSlots receives both the old and the new partner. The pairing is
                         // committed only when it accepts; otherwise CancelEdit restores the
                         // previous value.
@@ -395,7 +395,7 @@ namespace pelnetec.Tabs
                         }
 
                         break;
-                    case "PartNumber":
+                    case CyConst.C_PART_NUMBER_NAME:
                         // Turning on an unused slot replaces it with a fresh configuration and
                         // places its start address right after the previous slot's end. With a
                         // previous end of 0x18FFFFFF the new start is 0x19000000. Slot 0 starts at
@@ -471,17 +471,17 @@ namespace pelnetec.Tabs
                         // Runs after the commit so it reads the new part and flag values.
                         ShowDataInFlashToolTip(dgv.CurrentRow);
                         break;
-                    case "Size":
-                    case "StartAddress":
+                    case CyConst.C_SIZE_NAME:
+                    case CyConst.C_START_ADDRESS_NAME:
                         // User edit sizes
                         bool isHex = true;
-                        if (cell.OwningColumn.DataPropertyName == "StartAddress")
+                        if (cell.OwningColumn.DataPropertyName == CyConst.C_START_ADDRESS_NAME)
                         {
                             isHex = CyValidator.IsHexNumeric(value, out start, out err)
                                 && CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].Size, out size, out err);
                         }
 
-                        if (cell.OwningColumn.DataPropertyName == "Size")
+                        if (cell.OwningColumn.DataPropertyName == CyConst.C_SIZE_NAME)
                         {
                             isHex = CyValidator.IsHexNumeric(value, out size, out err)
                                 && CyValidator.IsHexNumeric(m_parameters.SlotsConfiguration.Slots[cell.RowIndex].StartAddress, out start, out err);
@@ -505,7 +505,7 @@ namespace pelnetec.Tabs
                         dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                         break;
-                    case "ConfigDataInFlash":
+                    case CyConst.C_DATA_IN_FLASH_NAME:
                         dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
                         ShowDataInFlashToolTip(dgv.CurrentRow);
                         break;
@@ -538,14 +538,14 @@ namespace pelnetec.Tabs
 
             switch (columnPropertyName)
             {
-                case "PartNumber":
-                case "DataSelect":
+                case CyConst.C_PART_NUMBER_NAME:
+                case CyConst.C_DATA_SELECT_NAME:
                     string pathToFile = string.Empty;
                     // Whether a memory mode is supported depends on the part, the data lines and
                     // memory mapping together, so all three are read from the row.
-                    DataGridViewCell partNumberCell = cells["PartNumber"];
-                    DataGridViewCell dataSelectCell = cells["DataSelect"];
-                    DataGridViewCell memoryMappedCell = cells["MemoryMapped"];
+                    DataGridViewCell partNumberCell = cells[CyConst.C_PART_NUMBER_NAME];
+                    DataGridViewCell dataSelectCell = cells[CyConst.C_DATA_SELECT_NAME];
+                    DataGridViewCell memoryMappedCell = cells[CyConst.C_MEMORY_MAPPED_NAME];
                     
                     // for pathToFile we pass current value of "PartNumber" cell
                     m_parameters.GetPathToMemory(partNumberCell.Value.ToString(), out pathToFile);
@@ -558,20 +558,20 @@ namespace pelnetec.Tabs
                     }
 
                     // write result to cell - use column for tracked cell
-                    columnPropertyName = "DataSelect";
+                    columnPropertyName = CyConst.C_DATA_SELECT_NAME;
                     break;
-                case "StartAddress":
-                case "Size":
+                case CyConst.C_START_ADDRESS_NAME:
+                case CyConst.C_SIZE_NAME:
                     success = CyValidator.StartEndAddrValidate(m_parameters, e.RowIndex, cell.OwningColumn.DataPropertyName, e.FormattedValue.ToString(), out err);
                     if (success)
                     {
                         // If succsess then reset error message in other FIELD
-                        cells["StartAddress"].ErrorText = string.Empty;
-                        cells["Size"].ErrorText = string.Empty;
+                        cells[CyConst.C_START_ADDRESS_NAME].ErrorText = string.Empty;
+                        cells[CyConst.C_SIZE_NAME].ErrorText = string.Empty;
                     }
 
                     break;
-                case "MemoryMapped":
+                case CyConst.C_MEMORY_MAPPED_NAME:
                     // Changing memory mapping can alter the address and mode rules of every slot,
                     // so all slots are checked again.
                     SlotsValidate();
@@ -586,8 +586,8 @@ namespace pelnetec.Tabs
 
         private void ShowDataInFlashToolTip(DataGridViewRow row)
         {
-            DataGridViewCell cellPartNumber = row.Cells["PartNumber"];
-            DataGridViewCell cellConfigDataInFlash = row.Cells["ConfigDataInFlash"];
+            DataGridViewCell cellPartNumber = row.Cells[CyConst.C_PART_NUMBER_NAME];
+            DataGridViewCell cellConfigDataInFlash = row.Cells[CyConst.C_DATA_IN_FLASH_NAME];
             Rectangle sizeRect = m_dgvSlotsConfig.GetCellDisplayRectangle(cellConfigDataInFlash.OwningColumn.Index, cellConfigDataInFlash.OwningRow.Index, false);
 
             // The hint appears for three seconds only for a real part whose configuration data is
@@ -624,12 +624,12 @@ namespace pelnetec.Tabs
 
             // For performance skip already found errors
             Dictionary<string, DataGridViewCell> cellList = new Dictionary<string, DataGridViewCell>();
-            cellList["StartAddress"] = null;
-            cellList["EndAddress"] = null;
-            cellList["Size"] = null;
-            cellList["PartNumber"] = null;
-            cellList["DataSelect"] = null;
-            cellList["MemoryMapped"] = null;
+            cellList[CyConst.C_START_ADDRESS_NAME] = null;
+            cellList[CyConst.C_END_ADDRESS_NAME] = null;
+            cellList[CyConst.C_SIZE_NAME] = null;
+            cellList[CyConst.C_PART_NUMBER_NAME] = null;
+            cellList[CyConst.C_DATA_SELECT_NAME] = null;
+            cellList[CyConst.C_MEMORY_MAPPED_NAME] = null;
             string err = string.Empty;
 
             if (m_dgvSlotsConfig == null)
@@ -660,26 +660,26 @@ namespace pelnetec.Tabs
                 if (allCellsFound)
                 {
                     // Validate mixed modes
-                    if (!CyValidator.StartEndAddrValidate(m_parameters, row, "StartAddress", cellList["StartAddress"].FormattedValue.ToString(), out err))
+                    if (!CyValidator.StartEndAddrValidate(m_parameters, row, CyConst.C_START_ADDRESS_NAME, cellList[CyConst.C_START_ADDRESS_NAME].FormattedValue.ToString(), out err))
                     {
                         errorList.Add(err);
-                        cellList["StartAddress"].ErrorText = err;
+                        cellList[CyConst.C_START_ADDRESS_NAME].ErrorText = err;
                     }
 
-                    if (!CyValidator.StartEndAddrValidate(m_parameters, row, "EndAddress", cellList["EndAddress"].FormattedValue.ToString(), out err))
+                    if (!CyValidator.StartEndAddrValidate(m_parameters, row, CyConst.C_END_ADDRESS_NAME, cellList[CyConst.C_END_ADDRESS_NAME].FormattedValue.ToString(), out err))
                     {
                         errorList.Add(err);
-                        cellList["EndAddress"].ErrorText = err;
+                        cellList[CyConst.C_END_ADDRESS_NAME].ErrorText = err;
                     }
 
                     string pathToFile = string.Empty;
-                    m_parameters.GetPathToMemory(cellList["PartNumber"].Value.ToString(), out pathToFile);
+                    m_parameters.GetPathToMemory(cellList[CyConst.C_PART_NUMBER_NAME].Value.ToString(), out pathToFile);
                     // The error for an unsupported memory mode goes on the DataSelect cell, the
                     // same cell CellValidate uses.
-                    if (!CyValidator.SupportedMemoryModeValidate((bool)cellList["MemoryMapped"].Value, pathToFile, (ZalreTiaDataSelectEnum)cellList["DataSelect"].Value, out err))
+                    if (!CyValidator.SupportedMemoryModeValidate((bool)cellList[CyConst.C_MEMORY_MAPPED_NAME].Value, pathToFile, (ZalreTiaDataSelectEnum)cellList[CyConst.C_DATA_SELECT_NAME].Value, out err))
                     {
                         errorList.Add(err);
-                        cellList["DataSelect"].ErrorText = err;
+                        cellList[CyConst.C_DATA_SELECT_NAME].ErrorText = err;
                     }
                 }
             }
@@ -757,18 +757,18 @@ namespace pelnetec.Tabs
 
             // Slave slot column
             m_columnSlaveSlot = new DataGridViewTextBoxColumn();
-            m_columnSlaveSlot.HeaderText = CyConst.COLUMN_DISPLAY_NAME["SlaveSlot"];
-            m_columnSlaveSlot.DataPropertyName = "SlaveSlot";
-            m_columnSlaveSlot.Name = "SlaveSlot";
+            m_columnSlaveSlot.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_SLAVE_SLOT_NAME];
+            m_columnSlaveSlot.DataPropertyName = CyConst.C_SLAVE_SLOT_NAME;
+            m_columnSlaveSlot.Name = CyConst.C_SLAVE_SLOT_NAME;
             m_columnSlaveSlot.ReadOnly = true;
             m_columnSlaveSlot.ToolTipText = Resources.ToolTipTextSlaveSlot;
             m_columnSlaveSlot.DefaultCellStyle.BackColor = ColorTranslator.FromHtml("#EAEAEA");
 
             // Memory part number column
             m_columnMemoryPartNumber = new DataGridViewComboBoxColumn();
-            m_columnMemoryPartNumber.HeaderText = CyConst.COLUMN_DISPLAY_NAME["PartNumber"];
-            m_columnMemoryPartNumber.DataPropertyName = "PartNumber";
-            m_columnMemoryPartNumber.Name = "PartNumber";
+            m_columnMemoryPartNumber.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_PART_NUMBER_NAME];
+            m_columnMemoryPartNumber.DataPropertyName = CyConst.C_PART_NUMBER_NAME;
+            m_columnMemoryPartNumber.Name = CyConst.C_PART_NUMBER_NAME;
             m_columnMemoryPartNumber.DataSource = m_parameters.PartNumbersList;
             m_columnMemoryPartNumber.ToolTipText = Resources.ToolTipTextDevicePartNumber;
             m_columnMemoryPartNumber.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -776,61 +776,61 @@ namespace pelnetec.Tabs
 
             // Memory mapped column
             m_columnMemoryMapped = new DataGridViewCheckBoxColumn();
-            m_columnMemoryMapped.HeaderText = CyConst.COLUMN_DISPLAY_NAME["MemoryMapped"];
-            m_columnMemoryMapped.DataPropertyName = "MemoryMapped";
-            m_columnMemoryMapped.Name = "MemoryMapped";
+            m_columnMemoryMapped.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_MEMORY_MAPPED_NAME];
+            m_columnMemoryMapped.DataPropertyName = CyConst.C_MEMORY_MAPPED_NAME;
+            m_columnMemoryMapped.Name = CyConst.C_MEMORY_MAPPED_NAME;
             m_columnMemoryMapped.ToolTipText = Resources.ToolTipTextMemoryMapped;
 
             // Dual quad column
             m_columnDualQuad = new DataGridViewComboBoxColumn();
-            m_columnDualQuad.HeaderText = CyConst.COLUMN_DISPLAY_NAME["DualQuad"];
-            m_columnDualQuad.DataPropertyName = "DualQuad";
-            m_columnDualQuad.Name = "DualQuad";
+            m_columnDualQuad.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_DUAL_QUAD_NAME];
+            m_columnDualQuad.DataPropertyName = CyConst.C_DUAL_QUAD_NAME;
+            m_columnDualQuad.Name = CyConst.C_DUAL_QUAD_NAME;
             m_columnDualQuad.ToolTipText = Resources.ToolTipTextDualQuad;
             m_columnDualQuad.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             m_columnDualQuad.DataSource = new BindingSource() { CyConst.C_DUAL_QUAD_NONE, "0", "1", "2", "3" };
 
             // Start address column
             m_columnStartAddress = new DataGridViewTextBoxColumn();
-            m_columnStartAddress.HeaderText = CyConst.COLUMN_DISPLAY_NAME["StartAddress"];
-            m_columnStartAddress.DataPropertyName = "StartAddress";
-            m_columnStartAddress.Name = "StartAddress";
+            m_columnStartAddress.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_START_ADDRESS_NAME];
+            m_columnStartAddress.DataPropertyName = CyConst.C_START_ADDRESS_NAME;
+            m_columnStartAddress.Name = CyConst.C_START_ADDRESS_NAME;
             m_columnStartAddress.ToolTipText = Resources.ToolTipTextStartAddress;
 
             // Size column
             m_columnSize = new DataGridViewTextBoxColumn();
-            m_columnSize.HeaderText = CyConst.COLUMN_DISPLAY_NAME["Size"];
-            m_columnSize.DataPropertyName = "Size";
-            m_columnSize.Name = "Size";
+            m_columnSize.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_SIZE_NAME];
+            m_columnSize.DataPropertyName = CyConst.C_SIZE_NAME;
+            m_columnSize.Name = CyConst.C_SIZE_NAME;
             m_columnSize.ToolTipText = Resources.ToolTipTextSize;
 
             // End address column
             m_columnEndAddress = new DataGridViewTextBoxColumn();
-            m_columnEndAddress.HeaderText = CyConst.COLUMN_DISPLAY_NAME["EndAddress"];
-            m_columnEndAddress.DataPropertyName = "EndAddress";
-            m_columnEndAddress.Name = "EndAddress";
+            m_columnEndAddress.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_END_ADDRESS_NAME];
+            m_columnEndAddress.DataPropertyName = CyConst.C_END_ADDRESS_NAME;
+            m_columnEndAddress.Name = CyConst.C_END_ADDRESS_NAME;
             m_columnEndAddress.ReadOnly = true;
             m_columnEndAddress.ToolTipText = Resources.ToolTipTextEndAddress;
 
             // Write enable column
             m_columnWriteEnable = new DataGridViewCheckBoxColumn();
-            m_columnWriteEnable.HeaderText = CyConst.COLUMN_DISPLAY_NAME["WriteEnable"];
-            m_columnWriteEnable.DataPropertyName = "WriteEnable";
-            m_columnWriteEnable.Name = "WriteEnable";
+            m_columnWriteEnable.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_WRITE_ENABLE_NAME];
+            m_columnWriteEnable.DataPropertyName = CyConst.C_WRITE_ENABLE_NAME;
+            m_columnWriteEnable.Name = CyConst.C_WRITE_ENABLE_NAME;
             m_columnWriteEnable.ToolTipText = Resources.ToolTipTextWriteEnable;
 
             // Encrypt column
             m_columnEncrypt = new DataGridViewCheckBoxColumn();
-            m_columnEncrypt.HeaderText = CyConst.COLUMN_DISPLAY_NAME["Encrypt"];
-            m_columnEncrypt.DataPropertyName = "Encrypt";
-            m_columnEncrypt.Name = "Encrypt";
+            m_columnEncrypt.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_ENCRYPT_NAME];
+            m_columnEncrypt.DataPropertyName = CyConst.C_ENCRYPT_NAME;
+            m_columnEncrypt.Name = CyConst.C_ENCRYPT_NAME;
             m_columnEncrypt.ToolTipText = Resources.ToolTipTextEncrypt;
 
             // Data select column
             m_columnDataSelect = new DataGridViewComboBoxColumn();
-            m_columnDataSelect.HeaderText = CyConst.COLUMN_DISPLAY_NAME["DataSelect"];
-            m_columnDataSelect.DataPropertyName = "DataSelect";
-            m_columnDataSelect.Name = "DataSelect";
+            m_columnDataSelect.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_DATA_SELECT_NAME];
+            m_columnDataSelect.DataPropertyName = CyConst.C_DATA_SELECT_NAME;
+            m_columnDataSelect.Name = CyConst.C_DATA_SELECT_NAME;
             m_columnDataSelect.ToolTipText = Resources.ToolTipTextDataSelect;
             m_columnDataSelect.DataSource = CyEnumUtility.GetDataSourceFromEnumValues(Enum.GetValues(typeof(ZalreTiaDataSelectEnum)));
             m_columnDataSelect.DisplayMember = "Description";
@@ -840,22 +840,22 @@ namespace pelnetec.Tabs
 
             // Description column
             m_columnDescription = new DataGridViewTextBoxColumn();
-            m_columnDescription.HeaderText = CyConst.COLUMN_DISPLAY_NAME["Description"];
-            m_columnDescription.DataPropertyName = "Description";
-            m_columnDescription.Name = "Description";
+            m_columnDescription.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_DESCRIPTION_NAME];
+            m_columnDescription.DataPropertyName = CyConst.C_DESCRIPTION_NAME;
+            m_columnDescription.Name = CyConst.C_DESCRIPTION_NAME;
             m_columnDescription.Visible = false;
 
             // Memory configs path column
             m_columnMemoryConfigsPath = new DataGridViewTextBoxColumn();
-            m_columnMemoryConfigsPath.DataPropertyName = "MemoryConfigsPath";
-            m_columnMemoryConfigsPath.Name = "MemoryConfigsPath";
+            m_columnMemoryConfigsPath.DataPropertyName = CyConst.C_MEMORY_CONFIGS_PATH_NAME;
+            m_columnMemoryConfigsPath.Name = CyConst.C_MEMORY_CONFIGS_PATH_NAME;
             m_columnMemoryConfigsPath.Visible = false;
 
             // Config data in flash column
             m_columnConfigDataInFlash = new DataGridViewCheckBoxColumn();
-            m_columnConfigDataInFlash.HeaderText = CyConst.COLUMN_DISPLAY_NAME["ConfigDataInFlash"];
-            m_columnConfigDataInFlash.DataPropertyName = "ConfigDataInFlash";
-            m_columnConfigDataInFlash.Name = "ConfigDataInFlash";
+            m_columnConfigDataInFlash.HeaderText = CyConst.COLUMN_DISPLAY_NAME[CyConst.C_DATA_IN_FLASH_NAME];
+            m_columnConfigDataInFlash.DataPropertyName = CyConst.C_DATA_IN_FLASH_NAME;
+            m_columnConfigDataInFlash.Name = CyConst.C_DATA_IN_FLASH_NAME;
             m_columnConfigDataInFlash.ToolTipText = Resources.ToolTipTextConfigDataInFlash;
 
             m_dgvSlotsConfig.Columns.Add(m_columnSlaveSlot);

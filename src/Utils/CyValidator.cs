@@ -93,14 +93,14 @@ namespace pelnetec.Utils
             if (startAddress > rg.Min || rg.Min > endAddress)
             {
                 errorMessage = string.Format(Resources.StartEndRangeErrorFMT, 
-                    "StartAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
+                    CyConst.C_START_ADDRESS_NAME, CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                 return false;
             }
 
             if (startAddress > rg.Max || rg.Max > endAddress)
             {
                 errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                    "EndAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
+                    CyConst.C_END_ADDRESS_NAME, CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                 return false;
             }
 
@@ -160,25 +160,25 @@ namespace pelnetec.Utils
                     if (r.Min <= rg.Min && rg.Min <= r.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "StartAddress", CyConst.HEX_PREF + r.Min.ToString("X"), CyConst.HEX_PREF + r.Max.ToString("X"));
+                            CyConst.C_START_ADDRESS_NAME, CyConst.HEX_PREF + r.Min.ToString("X"), CyConst.HEX_PREF + r.Max.ToString("X"));
                         return false;
                     }
                     if (r.Min <= rg.Max && rg.Max <= r.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "EndAddress", CyConst.HEX_PREF + r.Min.ToString("X"), CyConst.HEX_PREF + r.Max.ToString("X"));
+                            CyConst.C_END_ADDRESS_NAME, CyConst.HEX_PREF + r.Min.ToString("X"), CyConst.HEX_PREF + r.Max.ToString("X"));
                         return false;
                     }
                     if (rg.Min <= r.Min && r.Min <= rg.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "StartAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
+                            CyConst.C_START_ADDRESS_NAME, CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                         return false;
                     }
                     if (rg.Min <= r.Max && r.Max <= rg.Max)
                     {
                         errorMessage = string.Format(Resources.StartEndRangeErrorFMT,
-                            "EndAddress", CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
+                            CyConst.C_END_ADDRESS_NAME, CyConst.HEX_PREF + rg.Min.ToString("X"), CyConst.HEX_PREF + rg.Max.ToString("X"));
                         return false;
                     }
                 }
@@ -456,14 +456,14 @@ namespace pelnetec.Utils
             if (!uint.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].StartAddress.Substring(CyConst.HEX_PREF.Length),
                       System.Globalization.NumberStyles.HexNumber, CultureInfo.CurrentCulture, out minAddress))
             {
-                errorMessage = string.Format(Resources.NotHexErrorFmt, CyConst.COLUMN_DISPLAY_NAME["StartAddress"]);
+                errorMessage = string.Format(Resources.NotHexErrorFmt, CyConst.COLUMN_DISPLAY_NAME[CyConst.C_START_ADDRESS_NAME]);
                 return false;
             }
 
             if (!uint.TryParse(parameters.SlotsConfiguration.Slots[slotNumber].EndAddress.Substring(CyConst.HEX_PREF.Length),
                 System.Globalization.NumberStyles.HexNumber, CultureInfo.CurrentCulture, out maxAddress))
             {
-                errorMessage = string.Format(Resources.NotHexErrorFmt, CyConst.COLUMN_DISPLAY_NAME["EndAddress"]);
+                errorMessage = string.Format(Resources.NotHexErrorFmt, CyConst.COLUMN_DISPLAY_NAME[CyConst.C_END_ADDRESS_NAME]);
                 return false;
             }
 
